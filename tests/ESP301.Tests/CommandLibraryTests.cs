@@ -2,14 +2,14 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
-using CommandInterfaceESP301;
+using Esp = CommandInterfaceESP301.ESP301;
 using Xunit;
 
 namespace Esp301Tests
 {
     public class CommandLibraryTests : IClassFixture<ControllerFixture>, IDisposable
     {
-        private readonly ESP301 m_esp = new ESP301();
+        private readonly Esp m_esp = new Esp();
 
         public CommandLibraryTests()
         {
@@ -26,8 +26,8 @@ namespace Esp301Tests
         {
             string error;
             double velocity;
-            Assert.Equal(ESP301.SUCCESS, m_esp.VA_Set(2, 3.5, out error));
-            Assert.Equal(ESP301.SUCCESS, m_esp.VA_Get(2, out velocity, out error));
+            Assert.Equal(Esp.SUCCESS, m_esp.VA_Set(2, 3.5, out error));
+            Assert.Equal(Esp.SUCCESS, m_esp.VA_Get(2, out velocity, out error));
             Assert.Equal(3.5, velocity);
         }
 
@@ -37,8 +37,8 @@ namespace Esp301Tests
             string error, code;
             int[,] bits;
             double position;
-            Assert.Equal(ESP301.SUCCESS, m_esp.PA_Set(1, 0.6, out error));
-            Assert.Equal(ESP301.SUCCESS, m_esp.TS(out code, out bits, out error));
+            Assert.Equal(Esp.SUCCESS, m_esp.PA_Set(1, 0.6, out error));
+            Assert.Equal(Esp.SUCCESS, m_esp.TS(out code, out bits, out error));
             Assert.Equal(1, bits[0, 0]);
             Stopwatch watch = Stopwatch.StartNew();
             while (bits[0, 0] == 1 && watch.ElapsedMilliseconds < 5000)
@@ -57,11 +57,11 @@ namespace Esp301Tests
         public void WriteToInstrumentQueriesWritesAndRefusesUnknownCommands()
         {
             string response = "unchanged";
-            Assert.Equal(ESP301.SUCCESS, m_esp.WriteToInstrument("1va?", ref response, 0));
+            Assert.Equal(Esp.SUCCESS, m_esp.WriteToInstrument("1va?", ref response, 0));
             Assert.Equal("2.000000", response);
 
             response = "unchanged";
-            Assert.Equal(ESP301.SUCCESS, m_esp.WriteToInstrument("1VA1.5", ref response, 0));
+            Assert.Equal(Esp.SUCCESS, m_esp.WriteToInstrument("1VA1.5", ref response, 0));
             Assert.Equal("unchanged", response);
             m_esp.WriteToInstrument("1VA?", ref response, 0);
             Assert.Equal("1.500000", response);
@@ -81,9 +81,9 @@ namespace Esp301Tests
             m_esp.TE(out code, out error);
             Assert.Equal("107", code);
 
-            Assert.Equal(ESP301.SUCCESS, m_esp.ID(3, out model, out serial, out error));
+            Assert.Equal(Esp.SUCCESS, m_esp.ID(3, out model, out serial, out error));
             Assert.Equal("Unknown", model);
-            Assert.Equal(ESP301.SUCCESS, m_esp.ID(1, out model, out serial, out error));
+            Assert.Equal(Esp.SUCCESS, m_esp.ID(1, out model, out serial, out error));
             Assert.Equal("10001", serial);
         }
 
@@ -93,7 +93,7 @@ namespace Esp301Tests
             string error;
             double position;
             m_esp.CloseInstrument();
-            Assert.Equal(ESP301.FAILURE, m_esp.TP(1, out position, out error));
+            Assert.Equal(Esp.FAILURE, m_esp.TP(1, out position, out error));
             Assert.Equal(double.MinValue, position);
             Assert.Contains("1TP command: -1 => Port is not open", error);
         }
@@ -101,8 +101,8 @@ namespace Esp301Tests
         [Fact]
         public void OpenFailsOnMissingPortAndDiscoveryFindsController()
         {
-            ESP301 other = new ESP301();
-            Assert.NotEqual(ESP301.SUCCESS, other.OpenInstrument("/dev/ttyUSB_missing", 921600));
+            Esp other = new Esp();
+            Assert.NotEqual(Esp.SUCCESS, other.OpenInstrument("/dev/ttyUSB_missing", 921600));
             Assert.Contains(ControllerFixture.Port, m_esp.GetDevices());
         }
     }

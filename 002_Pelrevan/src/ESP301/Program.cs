@@ -2,7 +2,7 @@ using LaunchAppletEXE;
 using System;
 using System.Windows.Forms;
 
-using Pelrevan.ESP301.CommandInterface;
+using CommandInterfaceESP301;
 
 namespace ESP301
 {

@@ -4,7 +4,7 @@ using Pelrevan.ESP301.AppletFormInterface;
 using Pelrevan.ESP301.AppletFormHandler;
 using System.Drawing;
 using Pelrevan.ESP301.AppletToolBox;
-using Pelrevan.ESP301.CommandInterface;
+using CommandInterfaceESP301;
 using System.Reflection;
 using System.Globalization;
 using ESP301.StandAlone.Properties;
