@@ -29,7 +29,7 @@ namespace XmlViewer
             m_grid.Columns.Add("Value", "Value");
             m_grid.Columns[0].ReadOnly = true;
             m_grid.Columns[1].ReadOnly = true;
-            AddRows(m_document.DocumentElement, m_document.DocumentElement.Name);
+            AddRows(m_document.DocumentElement);
             m_grid.CellValueChanged += Grid_CellValueChanged;
             Controls.Add(m_grid);
         }
@@ -42,11 +42,11 @@ namespace XmlViewer
             m_document.Save(m_path);
         }
 
-        private void AddRows(XmlElement element, string path)
+        private void AddRows(XmlElement element)
         {
             foreach (XmlAttribute attribute in element.Attributes)
             {
-                int row = m_grid.Rows.Add(path, attribute.Name, attribute.Value);
+                int row = m_grid.Rows.Add(element.Name, attribute.Name, attribute.Value);
                 m_grid.Rows[row].Tag = attribute;
             }
             foreach (XmlNode child in element.ChildNodes)
@@ -54,7 +54,7 @@ namespace XmlViewer
                 XmlElement childElement = child as XmlElement;
                 if (childElement != null)
                 {
-                    AddRows(childElement, path + "/" + childElement.Name);
+                    AddRows(childElement);
                 }
             }
         }

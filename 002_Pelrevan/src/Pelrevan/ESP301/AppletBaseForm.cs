@@ -24,6 +24,9 @@ namespace Pelrevan.ESP301
         public AppletBaseForm()
         {
             InitializeComponent();
+            // Device events arrive on the polling thread, which can start before the window is
+            // shown; with its handle made here, they are marshalled to the window's thread.
+            CreateHandle();
         }
 
         public Log ConexLog { get; set; }

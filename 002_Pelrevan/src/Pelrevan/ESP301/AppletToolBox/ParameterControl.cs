@@ -67,9 +67,10 @@ namespace Pelrevan.ESP301.AppletToolBox
             this.textBoxCurrentValue = new TextBox();
             this.textBoxNewValue = new TextBox();
             this.SuspendLayout();
-            this.labelName.Location = new Point(0, 3);
+            this.labelName.Location = new Point(0, 0);
             this.labelName.Name = "labelName";
-            this.labelName.Size = new Size(78, 13);
+            this.labelName.Size = new Size(78, 20);
+            this.labelName.TextAlign = ContentAlignment.MiddleLeft;
             this.textBoxCurrentValue.Location = new Point(78, 0);
             this.textBoxCurrentValue.Name = "textBoxCurrentValue";
             this.textBoxCurrentValue.ReadOnly = true;
