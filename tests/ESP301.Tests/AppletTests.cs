@@ -98,7 +98,8 @@ namespace Esp301Tests
                 Assert.Contains("Controller version=ESP301 Version 1.0.0 stand-in", rows);
                 Assert.Contains("Axis #1=STAGE-100 10001", rows);
                 Assert.Contains("Axis #3=Unknown ", rows);
-                Assert.Contains("Diagnostics=1.0.0.0", rows);
+                var library = System.Reflection.AssemblyName.GetAssemblyName(Directory.GetFiles(Path.Combine(Ui.Root, "Bin"), "*.dll")[0]);
+                Assert.Contains(library.Name + "=" + library.Version, rows);
             });
             Ui.Close(applet);
         }
