@@ -596,6 +596,7 @@ namespace Pelrevan.ESP301
                     // cleared even when the device is not open.
                     nSuccessResp = dev.WriteCommand(textBoxCommand.Text, ref response);
                     DisplayResponse(dev.ShortName, textBoxCommand.Text, response, nSuccessResp);
+                    InsertTextInCommandHistoryListBox(dev.ShortName + ": " + textBoxCommand.Text);
                 }
 
                 textBoxCommand.Text = string.Empty;
