@@ -44,6 +44,13 @@ namespace Esp301Tests
             Ui.WaitFor(() => Math.Abs(Position() - position) < 1e-9);
         }
 
+        /// <summary>Clicks the button once the window has enabled it again after a move.</summary>
+        private static void ClickWhenEnabled(Button button)
+        {
+            Ui.WaitFor(() => button.CanSelect);
+            Ui.Run(() => button.PerformClick());
+        }
+
         private static void Press(Control control, string handler)
         {
             typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
@@ -61,12 +68,9 @@ namespace Esp301Tests
                 Ui.Find<Button>(first, "buttonForward").PerformClick();
             });
             WaitForPosition(start + 0.5);
-            Ui.Run(() =>
-            {
-                IncrementalMotionControl second = Ui.Find<IncrementalMotionControl>(m_applet, "incrementalMotionControl2");
-                Ui.Find<TextBox>(second, "textBoxStep").Text = "0.25";
-                Ui.Find<Button>(second, "buttonBackward").PerformClick();
-            });
+            IncrementalMotionControl second = Ui.Run(() => Ui.Find<IncrementalMotionControl>(m_applet, "incrementalMotionControl2"));
+            Ui.Run(() => Ui.Find<TextBox>(second, "textBoxStep").Text = "0.25");
+            ClickWhenEnabled(Ui.Run(() => Ui.Find<Button>(second, "buttonBackward")));
             WaitForPosition(start + 0.25);
         }
 
@@ -81,12 +85,9 @@ namespace Esp301Tests
                 return Ui.Find<Label>(m_applet, "labelStatusBar").Text;
             }));
             WaitForPosition(1);
-            Ui.Run(() =>
-            {
-                TargetMotionControl second = Ui.Find<TargetMotionControl>(m_applet, "targetMotionControl2");
-                Ui.Find<TextBox>(second, "textBoxTarget").Text = "100";
-                Ui.Find<Button>(second, "buttonGo").PerformClick();
-            });
+            TargetMotionControl second = Ui.Run(() => Ui.Find<TargetMotionControl>(m_applet, "targetMotionControl2"));
+            Ui.Run(() => Ui.Find<TextBox>(second, "textBoxTarget").Text = "100");
+            ClickWhenEnabled(Ui.Run(() => Ui.Find<Button>(second, "buttonGo")));
             Ui.WaitFor(() => Ui.Find<ListBox>(m_applet, "listBoxStatus").Items.Contains("Error in command PA: 123"));
             Assert.Equal(1, Position());
         }
