@@ -8,22 +8,8 @@ using Xunit;
 
 namespace Esp301Tests
 {
-    public class MainTabTests : IClassFixture<ControllerFixture>, IDisposable
+    public class MainTabTests : AppletTest
     {
-        private readonly ESP301Applet m_applet;
-        private readonly DeviceInterface m_device;
-
-        public MainTabTests()
-        {
-            Ui.ResetConfiguration();
-            m_applet = Ui.OpenApplet(ControllerFixture.Port);
-            m_device = Ui.Field<DeviceInterface>(m_applet, "m_ConexDevice");
-        }
-
-        public void Dispose()
-        {
-            Ui.Close(m_applet);
-        }
 
         /// <summary>Text of the named control, looked up in the Main tab's control first.</summary>
         private string Text(string name)
@@ -34,13 +20,6 @@ namespace Esp301Tests
         private MainControl Main
         {
             get { return Ui.Run(() => Ui.Find<MainControl>(m_applet, "m_mainU")); }
-        }
-
-        private string Query(string command)
-        {
-            string response = string.Empty;
-            m_device.WriteCommand(command, ref response);
-            return response;
         }
 
         private StateLed Lamp

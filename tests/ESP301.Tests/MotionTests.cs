@@ -14,29 +14,16 @@ using Xunit;
 
 namespace Esp301Tests
 {
-    public class MotionTests : IClassFixture<ControllerFixture>, IDisposable
+    public class MotionTests : AppletTest
     {
-        private readonly ESP301Applet m_applet;
-        private readonly DeviceInterface m_device;
-
         public MotionTests()
         {
-            Ui.ResetConfiguration();
-            m_applet = Ui.OpenApplet(ControllerFixture.Port);
-            m_device = Ui.Field<DeviceInterface>(m_applet, "m_ConexDevice");
             Ui.WaitFor(() => Ui.Find<Label>(m_applet, "labelStatusBar").Text == "Ready");
-        }
-
-        public void Dispose()
-        {
-            Ui.Close(m_applet);
         }
 
         private double Position()
         {
-            string response = string.Empty;
-            m_device.WriteCommand("1TP", ref response);
-            return double.Parse(response, CultureInfo.InvariantCulture);
+            return double.Parse(Query("1TP"), CultureInfo.InvariantCulture);
         }
 
         private void WaitForPosition(double position)
@@ -126,14 +113,12 @@ namespace Esp301Tests
             Assert.InRange(stopped, start + 0.5, start + 3);
             Thread.Sleep(200);
             Assert.Equal(stopped, Position());
-            string velocity = string.Empty;
-            m_device.WriteCommand("1VA?", ref velocity);
-            Assert.Equal("5.000000", velocity);
+            Assert.Equal("5.000000", Query("1VA?"));
         }
     }
 
     /// <summary>Cycle rules checked against a device that records its moves.</summary>
-    public class CycleRuleTests : IClassFixture<ControllerFixture>
+    public class CycleRuleTests : AppletTest
     {
         private class RecordingDevice : ICyclicMotionDeviceInterface
         {
@@ -154,12 +139,12 @@ namespace Esp301Tests
             public int checkState() { return 1; }
         }
 
-        private static CyclicMotionGroupControl Show(ESP301Applet applet, RecordingDevice device, string loops, string dwell, string target2)
+        private CyclicMotionGroupControl Show(RecordingDevice device, string loops, string dwell, string target2)
         {
             return Ui.Run(() =>
             {
                 Form form = new Form();
-                CyclicMotionGroupControl cycle = new CyclicMotionGroupControl { FormInterface = applet, Device = device };
+                CyclicMotionGroupControl cycle = new CyclicMotionGroupControl { FormInterface = m_applet, Device = device };
                 form.Controls.Add(cycle);
                 form.Show();
                 Ui.Find<TextBox>(Ui.Find<TargetMotionControl>(cycle, "targetMotionControl1"), "textBoxTarget").Text = "1";
@@ -173,38 +158,31 @@ namespace Esp301Tests
         [Fact]
         public void CycleMovesToFirstTargetThenTwiceEachCycleAndStopsAfterCurrentMove()
         {
-            Ui.ResetConfiguration();
-            ESP301Applet applet = Ui.OpenApplet(ControllerFixture.Port);
-
             RecordingDevice device = new RecordingDevice();
-            CyclicMotionGroupControl cycle = Show(applet, device, "3", "0", "2");
+            CyclicMotionGroupControl cycle = Show(device, "3", "0", "2");
             Ui.Click(cycle, "buttonCyclic");
             Ui.WaitFor(() => device.PollingRestarted);
             Assert.Equal(new double[] { 1, 2, 1, 2, 1, 2, 1 }, device.Moves);
 
             device = new RecordingDevice();
-            cycle = Show(applet, device, "5", "300", "2");
+            cycle = Show(device, "5", "300", "2");
             Ui.Click(cycle, "buttonCyclic");
             Ui.WaitFor(() => { lock (device.Moves) { return device.Moves.Count >= 2; } });
             Ui.Click(cycle, "buttonCyclic");
             int atStop = device.Moves.Count;
             Ui.WaitFor(() => device.PollingRestarted);
             Assert.InRange(device.Moves.Count, atStop, atStop + 1);
-            Assert.Equal("Motion stopped", Ui.Run(() => Ui.Find<Label>(applet, "labelStatusBar").Text));
-            Ui.Close(applet);
+            Assert.Equal("Motion stopped", Ui.Run(() => Ui.Find<Label>(m_applet, "labelStatusBar").Text));
         }
 
         [Fact]
         public void CycleWithoutBothTargetsWarns()
         {
-            Ui.ResetConfiguration();
-            ESP301Applet applet = Ui.OpenApplet(ControllerFixture.Port);
             RecordingDevice device = new RecordingDevice();
-            CyclicMotionGroupControl cycle = Show(applet, device, "3", "0", "");
+            CyclicMotionGroupControl cycle = Show(device, "3", "0", "");
             Ui.Click(cycle, "buttonCyclic");
             Assert.Equal("Please check the target values. Both values must be entered.", Ui.CloseMessageBox());
             Assert.Empty(device.Moves);
-            Ui.Close(applet);
         }
     }
 }

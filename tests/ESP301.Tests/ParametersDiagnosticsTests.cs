@@ -10,29 +10,11 @@ using Xunit;
 
 namespace Esp301Tests
 {
-    public class ParametersDiagnosticsTests : IClassFixture<ControllerFixture>, IDisposable
+    public class ParametersDiagnosticsTests : AppletTest
     {
-        private readonly ESP301Applet m_applet;
-        private readonly DeviceInterface m_device;
-
         public ParametersDiagnosticsTests()
+            : base("Delay=\"500\"", "Delay=\"50\"")
         {
-            Ui.ResetConfiguration();
-            File.WriteAllText(Ui.ConfigurationFile, File.ReadAllText(Ui.ConfigurationFile).Replace("Delay=\"500\"", "Delay=\"50\""));
-            m_applet = Ui.OpenApplet(ControllerFixture.Port);
-            m_device = Ui.Field<DeviceInterface>(m_applet, "m_ConexDevice");
-        }
-
-        public void Dispose()
-        {
-            Ui.Close(m_applet);
-        }
-
-        private string Query(string command)
-        {
-            string response = string.Empty;
-            m_device.WriteCommand(command, ref response);
-            return response;
         }
 
         private void SelectTab(string name)
@@ -129,7 +111,7 @@ namespace Esp301Tests
                 Assert.True(Ui.Find<Button>(m_applet, "buttonSend").Enabled);
 
                 Ui.Find<Button>(m_applet, "buttonClear").PerformClick();
-                Assert.Equal(0, history.Items.Count);
+                Assert.Empty(history.Items);
                 Assert.Equal("", response.Text);
                 Assert.False(Ui.Find<Button>(m_applet, "buttonSend").Enabled);
             });
