@@ -103,7 +103,7 @@ namespace Esp301Tests
             Assert.Equal(1, changes);
             Assert.Equal("Position 2", added.Name);
             Assert.Equal("0.25;7", manager.ConfigurationString);
-            Assert.Equal(0.25, manager.GetMemorizePosition(0).Point[0]);
+            Assert.Equal(0.25.ToString("F6"), manager.GetMemorizePosition(0).PointStr);
 
             manager.ConfigurationString = "";
             Assert.Equal(0, manager.CurrentMemorizePositionsIndex);

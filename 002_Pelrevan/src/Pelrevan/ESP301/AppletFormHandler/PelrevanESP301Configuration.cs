@@ -44,9 +44,6 @@ namespace XSD
     {
         [System.Xml.Serialization.XmlAttributeAttribute()]
         public string InstrumentType;
-
-        [System.Xml.Serialization.XmlAttributeAttribute()]
-        public PelrevanESP301ConfigurationModelsInstrumentInfoCommunicationChannel CommunicationChannel;
     }
 
     public class PelrevanESP301ConfigurationMemorizedPositionRollingBuffer

@@ -22,15 +22,12 @@ namespace Pelrevan.ESP301.AppletToolBox
             public MemorizePosition(string name, Dictionary<int, double> point)
             {
                 Name = name;
-                Point = point;
                 PointStr = string.Join(", ", point.OrderBy(p => p.Key).Select(p => p.Value.ToString("F6", CultureInfo.CurrentCulture)));
             }
 
             public string Name { get; private set; }
 
             public string PointStr { get; private set; }
-
-            public Dictionary<int, double> Point { get; private set; }
         }
 
         private readonly int m_nbAxes;
