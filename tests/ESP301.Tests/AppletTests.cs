@@ -9,86 +9,43 @@ using Xunit;
 
 namespace Esp301Tests
 {
-    public class AppletTests : IClassFixture<ControllerFixture>
+    public class AppletTests : AppletTest
     {
-        private static string LogFile
-        {
-            get { return Path.Combine(Ui.Root, "Log", "ESP301.log"); }
-        }
-
-        private static void SetConfiguration(string attribute, string value)
-        {
-            Ui.ResetConfiguration();
-            File.WriteAllText(Ui.ConfigurationFile, File.ReadAllText(Ui.ConfigurationFile)
-                .Replace(attribute + "=\"" + (attribute == "Level" ? "Info" : "200") + "\"", attribute + "=\"" + value + "\""));
-        }
-
         [Fact]
         public void StatusListTakesMessagesFromWorkerThreadsAndClearEmptiesIt()
         {
-            Ui.ResetConfiguration();
-            ESP301Applet applet = Ui.OpenApplet(ControllerFixture.Port);
-            Thread worker = new Thread(() => applet.InsertTextInStatusListBox("from worker"));
+            Thread worker = new Thread(() => m_applet.InsertTextInStatusListBox("from worker"));
             worker.Start();
             worker.Join();
-            ListBox status = Ui.Run(() => Ui.Find<ListBox>(applet, "listBoxStatus"));
+            ListBox status = Ui.Run(() => Ui.Find<ListBox>(m_applet, "listBoxStatus"));
             Ui.WaitFor(() => status.Items.Contains("from worker"));
-            Ui.Click(applet, "buttonClearListBox");
-            Assert.Equal(0, Ui.Run(() => status.Items.Count));
-            Ui.Close(applet);
-        }
-
-        [Fact]
-        public void LogFileReceivesEntriesAtOrAboveConfiguredLevel()
-        {
-            SetConfiguration("Level", "Warning");
-            ESP301Applet applet = Ui.OpenApplet(ControllerFixture.Port);
-            string mark = Guid.NewGuid().ToString();
-            applet.ConexLog.Info(applet.LogSource, "info " + mark);
-            applet.ConexLog.Warning(applet.LogSource, "warning " + mark);
-            Stopwatch watch = Stopwatch.StartNew();
-            string log = string.Empty;
-            while (!log.Contains("warning " + mark) && watch.ElapsedMilliseconds < 5000)
-            {
-                Thread.Sleep(50);
-                using (StreamReader reader = new StreamReader(new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
-                {
-                    log = reader.ReadToEnd();
-                }
-            }
-            Assert.Contains("severity=\"Warning\"><![CDATA[warning " + mark + "]]>", log);
-            Assert.DoesNotContain("info " + mark, log);
-            Ui.Close(applet);
+            Ui.Click(m_applet, "buttonClearListBox");
+            Assert.Empty(Ui.Run(() => status.Items.Cast<string>().ToList()));
         }
 
         [Fact]
         public void SetupSaveWritesFileAndTakesEffect()
         {
-            Ui.ResetConfiguration();
-            ESP301Applet applet = Ui.OpenApplet(ControllerFixture.Port);
             Ui.Run(() =>
             {
-                applet.SetAppletActiveTab("Setup");
-                DataGridView grid = Ui.Find<DataGridView>(applet, "dataGridViewXml");
+                m_applet.SetAppletActiveTab("Setup");
+                DataGridView grid = Ui.Find<DataGridView>(m_applet, "dataGridViewXml");
                 DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[1].Value == "PollingFrequency");
                 row.Cells[2].Value = "150";
-                Ui.Find<Button>(applet, "buttonSetupSave").PerformClick();
+                Ui.Find<Button>(m_applet, "buttonSetupSave").PerformClick();
             });
             Assert.Contains("PollingFrequency=\"150\"", File.ReadAllText(Ui.ConfigurationFile));
-            Assert.Equal(150, Ui.Run(() => Ui.Field<DeviceInterface>(applet, "m_ConexDevice").PollingInterval));
-            Assert.Equal("Configuration saved. ", Ui.Run(() => Ui.Find<Label>(applet, "labelStatusBar").Text));
-            Ui.Close(applet);
+            Assert.Equal(150, Ui.Run(() => Ui.Field<DeviceInterface>(m_applet, "m_ConexDevice").PollingInterval));
+            Assert.Equal("Configuration saved. ", Ui.Run(() => Ui.Find<Label>(m_applet, "labelStatusBar").Text));
         }
 
         [Fact]
         public void AboutTabShowsProgramInstrumentAxesAndLibraries()
         {
-            Ui.ResetConfiguration();
-            ESP301Applet applet = Ui.OpenApplet(ControllerFixture.Port);
             Ui.Run(() =>
             {
-                Assert.Equal("ESP301 three-axis motion controller applet", Ui.Find<TextBox>(applet, "textBoxAboutHeader").Text);
-                var rows = Ui.Find<ListView>(applet, "listViewAbout").Items.Cast<ListViewItem>()
+                Assert.Equal("ESP301 three-axis motion controller applet", Ui.Find<TextBox>(m_applet, "textBoxAboutHeader").Text);
+                var rows = Ui.Find<ListView>(m_applet, "listViewAbout").Items.Cast<ListViewItem>()
                     .Select(item => item.SubItems[0].Text + "=" + item.SubItems[1].Text).ToList();
                 Assert.Contains("Assembly=ESP301 Applet", rows);
                 Assert.Contains("File version=1.0.0.0", rows);
@@ -101,56 +58,56 @@ namespace Esp301Tests
                 var library = System.Reflection.AssemblyName.GetAssemblyName(Directory.GetFiles(Path.Combine(Ui.Root, "Bin"), "*.dll")[0]);
                 Assert.Contains(library.Name + "=" + library.Version, rows);
             });
-            Ui.Close(applet);
         }
 
         [Fact]
         public void SetAppletActiveTabSelectsTheNamedTab()
         {
-            Ui.ResetConfiguration();
-            ESP301Applet applet = Ui.OpenApplet(ControllerFixture.Port);
             Ui.Run(() =>
             {
-                TabControl tabs = Ui.Find<TabControl>(applet, "tabControl");
-                applet.SetAppletActiveTab("Diagnostics");
+                TabControl tabs = Ui.Find<TabControl>(m_applet, "tabControl");
+                m_applet.SetAppletActiveTab("Diagnostics");
                 Assert.Equal("tabPageDiagnostics", tabs.SelectedTab.Name);
-                applet.SetAppletActiveTab("Setup");
+                m_applet.SetAppletActiveTab("Setup");
                 Assert.Equal("tabPageSetUp", tabs.SelectedTab.Name);
-                applet.SetAppletActiveTab("Main");
+                m_applet.SetAppletActiveTab("Main");
                 Assert.Equal("tabPageMainX", tabs.SelectedTab.Name);
-                applet.SetAppletActiveTab("anything else");
+                m_applet.SetAppletActiveTab("anything else");
                 Assert.Equal("tabPageAbout", tabs.SelectedTab.Name);
             });
-            Ui.Close(applet);
+        }
+    }
+
+    public class LogLevelTests : AppletTest
+    {
+        public LogLevelTests()
+            : base("Level=\"Info\"", "Level=\"Warning\"")
+        {
+        }
+
+        private static string LogFile
+        {
+            get { return Path.Combine(Ui.Root, "Log", "ESP301.log"); }
         }
 
         [Fact]
-        public void DeviceOfAnotherTypeIsRefused()
+        public void LogFileReceivesEntriesAtOrAboveConfiguredLevel()
         {
-            const string port = "/dev/ttyUSB6";
-            string script = Path.Combine(Path.GetTempPath(), "other-device.pl");
-            File.WriteAllText(script, "$/ = \"\\r\"; $| = 1; while (<STDIN>) { print \"OTHER Version 2.0\\r\\n\"; }\n");
-            File.Delete(port);
-            Process device = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + port + ",rawer EXEC:\"perl " + script + "\"") { UseShellExecute = false });
-            Ui.WaitFor(() => File.Exists(port));
-            Ui.ResetConfiguration();
-            ESP301Applet applet = null;
-            Ui.Post(() =>
+            string mark = Guid.NewGuid().ToString();
+            m_applet.ConexLog.Info(m_applet.LogSource, "info " + mark);
+            m_applet.ConexLog.Warning(m_applet.LogSource, "warning " + mark);
+            Stopwatch watch = Stopwatch.StartNew();
+            string log = string.Empty;
+            while (!log.Contains("warning " + mark) && watch.ElapsedMilliseconds < 5000)
             {
-                applet = new ESP301Applet();
-                applet.StartApplet(new[] { "InstrumentKey", "Caption" }, new[] { port, port });
-                applet.Show();
-            });
-            Assert.StartsWith("Please install USB driver", Ui.CloseMessageBox());
-            Ui.WaitFor(() => applet != null && applet.Visible);
-            Ui.Run(() =>
-            {
-                Assert.Contains("(: OTHER Version 2.0) is not a valid ESP301 device", Ui.Find<ListBox>(applet, "listBoxStatus").Items.Cast<string>());
-                Assert.Equal("Initialization failed", Ui.Find<Label>(applet, "labelStatusBar").Text);
-            });
-            Ui.Close(applet);
-            device.Kill();
-            File.Delete(port);
+                Thread.Sleep(50);
+                using (StreamReader reader = new StreamReader(new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                {
+                    log = reader.ReadToEnd();
+                }
+            }
+            Assert.Contains("severity=\"Warning\"><![CDATA[warning " + mark + "]]>", log);
+            Assert.DoesNotContain("info " + mark, log);
         }
     }
 }

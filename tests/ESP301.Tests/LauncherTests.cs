@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using LaunchAppletEXE;
 using Pelrevan.ESP301;
@@ -84,6 +86,35 @@ namespace Esp301Tests
             Ui.Post(() => Ui.Find<Button>(launcher, "buttonlaunch").PerformClick());
             Assert.Equal("Please select only one instrument", Ui.CloseMessageBox());
             Ui.Close(launcher);
+        }
+
+        [Fact]
+        public void DeviceOfAnotherTypeIsRefused()
+        {
+            const string port = "/dev/ttyUSB6";
+            string script = Path.Combine(Path.GetTempPath(), "other-device.pl");
+            File.WriteAllText(script, "$/ = \"\\r\"; $| = 1; while (<STDIN>) { print \"OTHER Version 2.0\\r\\n\"; }\n");
+            File.Delete(port);
+            Process device = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + port + ",rawer EXEC:\"perl " + script + "\"") { UseShellExecute = false });
+            Ui.WaitFor(() => File.Exists(port));
+            Ui.ResetConfiguration();
+            ESP301Applet applet = null;
+            Ui.Post(() =>
+            {
+                applet = new ESP301Applet();
+                applet.StartApplet(new[] { "InstrumentKey", "Caption" }, new[] { port, port });
+                applet.Show();
+            });
+            Assert.StartsWith("Please install USB driver", Ui.CloseMessageBox());
+            Ui.WaitFor(() => applet != null && applet.Visible);
+            Ui.Run(() =>
+            {
+                Assert.Contains("(: OTHER Version 2.0) is not a valid ESP301 device", Ui.Find<ListBox>(applet, "listBoxStatus").Items.Cast<string>());
+                Assert.Equal("Initialization failed", Ui.Find<Label>(applet, "labelStatusBar").Text);
+            });
+            Ui.Close(applet);
+            device.Kill();
+            File.Delete(port);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Pelrevan.ESP301.AppletToolBox.Controls
             textBoxStep.Text = string.Empty;
         }
 
-        private void Move(int direction)
+        private void MoveBy(int direction)
         {
             double step;
             if (Device != null && double.TryParse(textBoxStep.Text.Trim(), NumberStyles.Float, CultureInfo.CurrentCulture, out step))
@@ -58,7 +58,7 @@ namespace Pelrevan.ESP301.AppletToolBox.Controls
             this.buttonBackward.Name = "buttonBackward";
             this.buttonBackward.Size = new System.Drawing.Size(30, 23);
             this.buttonBackward.Text = "-";
-            this.buttonBackward.Click += (sender, e) => Move(-1);
+            this.buttonBackward.Click += (sender, e) => MoveBy(-1);
             this.textBoxStep.Location = new System.Drawing.Point(49, 2);
             this.textBoxStep.Name = "textBoxStep";
             this.textBoxStep.Size = new System.Drawing.Size(66, 20);
@@ -66,7 +66,7 @@ namespace Pelrevan.ESP301.AppletToolBox.Controls
             this.buttonForward.Name = "buttonForward";
             this.buttonForward.Size = new System.Drawing.Size(30, 23);
             this.buttonForward.Text = "+";
-            this.buttonForward.Click += (sender, e) => Move(1);
+            this.buttonForward.Click += (sender, e) => MoveBy(1);
             this.Controls.Add(this.labelNumber);
             this.Controls.Add(this.buttonBackward);
             this.Controls.Add(this.textBoxStep);
