@@ -30,9 +30,19 @@ namespace Esp301Tests
             }
         }
 
+        /// <summary>Removes the link a stand-in left at the port name; a real device there is refused.</summary>
+        public static void RemoveLink(string port)
+        {
+            if (File.Exists(port) && (File.GetAttributes(port) & FileAttributes.ReparsePoint) == 0)
+            {
+                throw new InvalidOperationException(port + " is a real device");
+            }
+            File.Delete(port);
+        }
+
         public ControllerFixture()
         {
-            File.Delete(Port);
+            RemoveLink(Port);
             string controller = Path.Combine(RepositoryRoot, "out", "Controller", "Controller.exe");
             m_socat = Process.Start(new ProcessStartInfo("socat",
                 "PTY,link=" + Port + ",rawer EXEC:\"mono " + controller + "\"") { UseShellExecute = false });
@@ -46,7 +56,7 @@ namespace Esp301Tests
         {
             m_socat.Kill();
             m_socat.WaitForExit();
-            File.Delete(Port);
+            RemoveLink(Port);
         }
     }
 }

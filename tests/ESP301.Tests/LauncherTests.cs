@@ -94,7 +94,7 @@ namespace Esp301Tests
             const string port = "/dev/ttyUSB6";
             string script = Path.Combine(Path.GetTempPath(), "other-device.pl");
             File.WriteAllText(script, "$/ = \"\\r\"; $| = 1; while (<STDIN>) { print \"OTHER Version 2.0\\r\\n\"; }\n");
-            File.Delete(port);
+            ControllerFixture.RemoveLink(port);
             Process device = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + port + ",rawer EXEC:\"perl " + script + "\"") { UseShellExecute = false });
             Ui.WaitFor(() => File.Exists(port));
             Ui.ResetConfiguration();
@@ -114,7 +114,7 @@ namespace Esp301Tests
             });
             Ui.Close(applet);
             device.Kill();
-            File.Delete(port);
+            ControllerFixture.RemoveLink(port);
         }
     }
 }
