@@ -68,7 +68,6 @@ namespace Stubs.Controller
         private int m_frontPanel = 1;
         private int m_error;
         private long m_errorTime;
-        private Dictionary<string, double>[] m_saved = new Dictionary<string, double>[3];
 
         /// <summary>Carries out one command and returns its reply, or null when it has none.</summary>
         public string Execute(string line)
@@ -120,10 +119,7 @@ namespace Stubs.Controller
                     }
                     return Fail(ErrorOutOfRange, 0);
                 case "UF":
-                    for (int a = 0; a < m_axes.Length; a++)
-                    {
-                        m_saved[a] = new Dictionary<string, double>(m_axes[a].Settings);
-                    }
+                    // Saving to the controller's memory: nothing here reads a saved copy back.
                     return null;
             }
 
