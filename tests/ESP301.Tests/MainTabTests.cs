@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Pelrevan.ESP301;
 using Pelrevan.ESP301.AppletToolBox;
 using Xunit;
+using Esp = CommandInterfaceESP301.ESP301;
 
 namespace Esp301Tests
 {
@@ -133,6 +134,32 @@ namespace Esp301Tests
             Assert.Equal("100", Text("textBoxVelocity"));
             Assert.Equal("3", Text("textBoxCurrVelocity"));
             Ui.WaitFor(() => Ui.Find<ListBox>(m_applet, "listBoxStatus").Items.Contains("Error in command VA: 107"));
+        }
+    }
+
+    public class MotorOffAtLaunchTests : IClassFixture<ControllerFixture>
+    {
+        [Fact]
+        public void MotorOffBeforeLaunchIsShownAsOff()
+        {
+            string error;
+            Esp esp = new Esp();
+            Assert.Equal(0, esp.OpenInstrument(ControllerFixture.Port, 921600));
+            Assert.Equal(Esp.SUCCESS, esp.MF_Set(1, out error));
+            esp.CloseInstrument();
+
+            Ui.ResetConfiguration();
+            ESP301Applet applet = Ui.OpenApplet(ControllerFixture.Port);
+            try
+            {
+                Ui.WaitFor(() => Ui.Find<Label>(applet, "labelStatusBar").Text == "Motor off");
+                Assert.Equal("Turn Motor ON", Ui.Run(() => Ui.Find<Button>(applet, "buttonInitialize").Text));
+                Assert.False(Ui.Run(() => Ui.Find<MainControl>(applet, "m_mainU").Controls.Find("groupBoxIMotion", true).OfType<GroupBox>().Single().Enabled));
+            }
+            finally
+            {
+                Ui.Close(applet);
+            }
         }
     }
 }

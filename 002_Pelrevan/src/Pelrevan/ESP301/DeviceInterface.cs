@@ -731,7 +731,7 @@ namespace Pelrevan.ESP301
                 m_pollingFlag = true;
 
                 // Reset update parameter
-                m_axisState = 0;
+                m_axisState = -1;
                 m_currentControllerError = String.Empty;
                 m_currentPosition = Double.NaN;
                 m_currentVelocity = Double.NaN;
