@@ -1,6 +1,8 @@
 // STAND-IN: a small working replacement for the outside XmlViewer.XmlGrid control that the Setup
 // tab uses. It shows every attribute of every element of an XML file in an editable grid, writes
-// each edit into the loaded document at once, and saves the document on BtnSave_Click.
+// each edit into the loaded document at once, shows the document's values again each time it is
+// shown, and saves the document on BtnSave_Click.
+using System;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -40,6 +42,19 @@ namespace XmlViewer
         public void BtnSave_Click()
         {
             m_document.Save(m_path);
+        }
+
+        /// <summary>Each time the grid is shown, its values are read again from the document.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            if (Visible)
+            {
+                foreach (DataGridViewRow row in m_grid.Rows)
+                {
+                    row.Cells[2].Value = ((XmlAttribute)row.Tag).Value;
+                }
+            }
+            base.OnVisibleChanged(e);
         }
 
         private void AddRows(XmlElement element)
