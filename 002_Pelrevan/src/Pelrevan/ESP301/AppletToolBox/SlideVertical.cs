@@ -33,10 +33,7 @@ namespace Pelrevan.ESP301.AppletToolBox
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
-            if (e.Button == MouseButtons.Left)
-            {
-                Pick(e);
-            }
+            Pick(e);
         }
 
         private void Pick(MouseEventArgs e)
