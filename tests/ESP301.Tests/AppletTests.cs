@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using Pelrevan.ESP301;
 using Xunit;
 
@@ -95,10 +96,10 @@ namespace Esp301Tests
         {
             string mark = Guid.NewGuid().ToString();
             m_applet.ConexLog.Info(m_applet.LogSource, "info " + mark);
-            m_applet.ConexLog.Warning(m_applet.LogSource, "warning " + mark);
+            m_applet.ConexLog.Warning("\"quoted\" source", "warning ]]> " + mark);
             Stopwatch watch = Stopwatch.StartNew();
             string log = string.Empty;
-            while (!log.Contains("warning " + mark) && watch.ElapsedMilliseconds < 5000)
+            while (!log.Contains(mark) && watch.ElapsedMilliseconds < 5000)
             {
                 Thread.Sleep(50);
                 using (StreamReader reader = new StreamReader(new FileStream(LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
@@ -106,8 +107,11 @@ namespace Esp301Tests
                     log = reader.ReadToEnd();
                 }
             }
-            Assert.Contains("severity=\"Warning\"><![CDATA[warning " + mark + "]]>", log);
             Assert.DoesNotContain("info " + mark, log);
+            XElement entry = XElement.Parse(log.Split('\n').Single(line => line.Contains(mark)));
+            Assert.Equal("Warning", (string)entry.Attribute("severity"));
+            Assert.Equal("\"quoted\" source", (string)entry.Attribute("source"));
+            Assert.Equal("warning ]]> " + mark, entry.Value);
         }
     }
 }

@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using Esp = CommandInterfaceESP301.ESP301;
 using Xunit;
 
@@ -104,6 +108,108 @@ namespace Esp301Tests
             Esp other = new Esp();
             Assert.NotEqual(Esp.SUCCESS, other.OpenInstrument("/dev/ttyUSB_missing", 921600));
             Assert.Contains(ControllerFixture.Port, m_esp.GetDevices());
+        }
+    }
+
+    /// <summary>
+    /// The library on a pty whose other end is this test, which reads what is sent and answers.
+    /// </summary>
+    public class CommandFormatTests : IDisposable
+    {
+        private const string Port = "/dev/ttyUSB8";
+
+        private readonly Process m_socat;
+        private readonly Esp m_esp = new Esp();
+
+        public CommandFormatTests()
+        {
+            ControllerFixture.RemoveLink(Port);
+            m_socat = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + Port + ",rawer STDIO")
+            {
+                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
+            });
+            for (int i = 0; i < 100 && !File.Exists(Port); i++)
+            {
+                Thread.Sleep(50);
+            }
+            Assert.Equal(0, m_esp.OpenInstrument(Port, 921600));
+        }
+
+        public void Dispose()
+        {
+            m_esp.CloseInstrument();
+            m_socat.Kill();
+            m_socat.WaitForExit();
+            ControllerFixture.RemoveLink(Port);
+        }
+
+        /// <summary>Reads the next command up to and without its terminator.</summary>
+        private string Sent(char terminator = '\r')
+        {
+            Task<string> read = Task.Run(() =>
+            {
+                StringBuilder command = new StringBuilder();
+                int b;
+                while ((b = m_socat.StandardOutput.BaseStream.ReadByte()) >= 0 && b != terminator)
+                {
+                    command.Append((char)b);
+                }
+                return command.ToString();
+            });
+            Assert.True(read.Wait(2000), "nothing was sent");
+            return read.Result;
+        }
+
+        [Fact]
+        public void SettersSeparateTheirValuesWithCommas()
+        {
+            string error;
+            m_esp.BK_Set(1, 12, 1, out error);
+            Assert.Equal("1BK12,1", Sent());
+            m_esp.BM_Set(2, 3, 0, out error);
+            Assert.Equal("2BM3,0", Sent());
+            m_esp.BP_Set(1, 3, 4, out error);
+            Assert.Equal("1BP3,4", Sent());
+            m_esp.QR_Set(1, 100, 50, out error);
+            Assert.Equal("1QR100,50", Sent());
+            m_esp.DC(1, 2, 0, 0, 10, 100, out error);
+            Assert.Equal("DC1,2,0,0,10,100", Sent());
+            m_esp.HC_Set(1, 1.5, 2, 90, out error);
+            Assert.Equal("1HC1.5,2,90", Sent());
+            m_esp.SK_Set(0.5, 0.25, out error);
+            Assert.Equal("SK0.5,0.25", Sent());
+            m_esp.HN_Set(1, new List<int> { 1, 2 }, out error);
+            Assert.Equal("1HN1,2", Sent());
+        }
+
+        [Fact]
+        public void TerminatorsSetAfterOpeningAreUsed()
+        {
+            string error;
+            m_esp.SetTerminators("\n", "\r\n");
+            m_esp.VA_Set(1, 1, out error);
+            Assert.Equal("1VA1", Sent('\n'));
+        }
+
+        [Fact]
+        public void FailedOrUnreadableRepliesAreNotTakenAsValues()
+        {
+            string data, error;
+            Assert.Equal(Esp.FAILURE, m_esp.DG(out data, out error));
+            Assert.Equal("DG", Sent());
+            Assert.Contains("DG command: -4", error);
+
+            Task answer = Task.Run(() =>
+            {
+                Sent();
+                byte[] reply = Encoding.ASCII.GetBytes("STAGE ERROR\r\n");
+                m_socat.StandardInput.BaseStream.Write(reply, 0, reply.Length);
+                m_socat.StandardInput.BaseStream.Flush();
+            });
+            double position;
+            m_esp.TP(1, out position, out error);
+            answer.Wait();
+            Assert.Equal(double.MinValue, position);
         }
     }
 }

@@ -337,8 +337,8 @@ namespace CommandInterfaceESP301
 			// Nothing is done until a device key has been saved by OpenInstrument.
 			if (m_COM != null && !string.IsNullOrEmpty(m_strDeviceKey))
 			{
-				m_COM.SetAttribute(m_strDeviceKey, "TerminatorWrite", STR_CR);
-				m_COM.SetAttribute(m_strDeviceKey, "TerminatorRead", STR_CRLF);
+				m_COM.SetAttribute(m_strDeviceKey, "TerminatorWrite", strTerminatorWrite);
+				m_COM.SetAttribute(m_strDeviceKey, "TerminatorRead", strTerminatorRead);
 			}
 
 		}
@@ -1007,11 +1007,10 @@ namespace CommandInterfaceESP301
 
 			// building string command
 			System.Text.StringBuilder commandsb = new System.Text.StringBuilder();
-			// The three values are concatenated with no separator. Axis 1, bit 2, level 1 sends
-			// "1BK21".
+			// Axis 1, bit 2, level 1 sends "1BK2,1".
 			commandsb.AppendFormat(
 				CultureInfo.InvariantCulture.NumberFormat,
-				"{0}{1}{2}{3}",
+				"{0}{1}{2},{3}",
 				axisNumber.ToString(),
 				CMD_BK,
 				bitNumber,
@@ -1156,10 +1155,10 @@ namespace CommandInterfaceESP301
 
 			// building string command
 			System.Text.StringBuilder commandsb = new System.Text.StringBuilder();
-			// The values are concatenated as in BK_Set. Axis 2, bit 3, level 0 sends "2BM30".
+			// The values are separated as in BK_Set. Axis 2, bit 3, level 0 sends "2BM3,0".
 			commandsb.AppendFormat(
 				CultureInfo.InvariantCulture.NumberFormat,
-				"{0}{1}{2}{3}",
+				"{0}{1}{2},{3}",
 				axisNumber.ToString(),
 				CMD_BM,
 				bitNumber,
@@ -1377,10 +1376,10 @@ namespace CommandInterfaceESP301
 
 			// building string command
 			System.Text.StringBuilder commandsb = new System.Text.StringBuilder();
-			// Both bit numbers follow the code directly, with no separator between them.
+			// Both bit numbers follow the code, separated by a comma.
 			commandsb.AppendFormat(
 				CultureInfo.InvariantCulture.NumberFormat,
-				"{0}{1}{2}{3}",				
+				"{0}{1}{2},{3}",				
 				axisNumber.ToString(),
 				CMD_BP,
 				bitNumberNeg,
@@ -1682,10 +1681,10 @@ namespace CommandInterfaceESP301
 
 			// building string command
 			System.Text.StringBuilder commandsb = new System.Text.StringBuilder();
-			// All six numbers follow "DC" directly, in argument order, with no separators.
+			// All six numbers follow "DC" in argument order, separated by commas.
 			commandsb.AppendFormat(
 				CultureInfo.InvariantCulture.NumberFormat,
-				"{0}{1}{2}{3}{4}{5}{6}",
+				"{0}{1},{2},{3},{4},{5},{6}",
 				CMD_DC,
 				dataAcquisitionMode,
 				axis,
@@ -1854,6 +1853,10 @@ namespace CommandInterfaceESP301
 					// An empty reply after a successful transfer gives the "Error_005" text.
 					LogResponseError("Error_005", out errstring, commandString, response);
 				}
+			}
+			else
+			{
+				errstring = checkReturnCodeAndResponse(commandString, returnCode, response);
 			}
 
 			// if error exit and return -1
@@ -2693,10 +2696,10 @@ namespace CommandInterfaceESP301
 
 			// building string command
 			System.Text.StringBuilder commandsb = new System.Text.StringBuilder();
-			// The three coordinates follow the code directly, in argument order.
+			// The three coordinates follow the code in argument order, separated by commas.
 			commandsb.AppendFormat(
 				CultureInfo.InvariantCulture.NumberFormat,
-				"{0}{1}{2}{3}{4}",
+				"{0}{1}{2},{3},{4}",
 				groupNumber.ToString(),
 				CMD_HC,
 				firstCoordinate,
@@ -3121,10 +3124,8 @@ namespace CommandInterfaceESP301
 				groupNumber.ToString(),
 				CMD_HN);
 
-			// Each axis number is formatted with m_strPrecision ("F6") before joining, so axis 2
-			// becomes "2.000000".
 			var commastrings = string.Join(",",
-				(axes.Select(p => p.ToString(m_strPrecision, CultureInfo.InvariantCulture.NumberFormat))).ToArray());
+				(axes.Select(p => p.ToString(CultureInfo.InvariantCulture.NumberFormat))).ToArray());
 
 			string commandString = commandsb.ToString() + commastrings;
 
@@ -5339,10 +5340,10 @@ namespace CommandInterfaceESP301
 
 			// building string command
 			System.Text.StringBuilder commandsb = new System.Text.StringBuilder();
-			// The delay and the percentage follow the code directly, with no separator.
+			// The delay and the percentage follow the code, separated by a comma.
 			commandsb.AppendFormat(
 				CultureInfo.InvariantCulture.NumberFormat,
-				"{0}{1}{2}{3}",
+				"{0}{1}{2},{3}",
 				axisNumber.ToString(),
 				CMD_QR,
 				delay,
@@ -5952,10 +5953,10 @@ namespace CommandInterfaceESP301
 
 			// building string command
 			System.Text.StringBuilder commandsb = new System.Text.StringBuilder();
-			// Both coefficients follow "SK" directly, with no separator.
+			// Both coefficients follow "SK", separated by a comma.
 			commandsb.AppendFormat(
 				CultureInfo.InvariantCulture.NumberFormat,
-				"{0}{1}{2}",
+				"{0}{1},{2}",
 				CMD_SK,
 				coefficient1,
 				coefficient2);
@@ -6963,8 +6964,7 @@ namespace CommandInterfaceESP301
 			// Query Empty Value
 			controllerVersion = string.Empty;
 
-			// Any exception from the query is swallowed. Whatever errstring held at that point
-			// decides the return value.
+			// An exception from the query is returned as the error text.
 			try
 			{
 				// Building query command string
@@ -6989,8 +6989,9 @@ namespace CommandInterfaceESP301
 					decodeStringFromResponse(strCmd, response, out controllerVersion);
 				}
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				errstring = ex.Message;
 			}
 
 			// if error exit and return -1
@@ -8008,9 +8009,9 @@ namespace CommandInterfaceESP301
 
 		private void decodeDoubleFromResponse(string command, string response, out double dblValue)
 		{
-			// This assignment replaces the caller's Double.MinValue preset. An empty or unparsable
-			// reply therefore leaves 0.0, not MinValue.
-			dblValue = 0.0;
+			// Double.MinValue matches the callers' preset, so an empty or unparsable reply leaves
+			// the same "no value" marker.
+			dblValue = Double.MinValue;
 			try
 			{
 				if (response.Length > 0)

@@ -384,45 +384,48 @@ namespace Diagnostics.Logging.Applet
 		{
 			if(_logDevice.Disposed) return;
 
-			// The unlocked check is a cheap fast path and the locked read confirms it; two threads
-			// can still both pass and both run StartupLogging.
-			if(_logDevice.DeviceClosed && _logDevice.DeviceClosedSync)
+			// The device lock is held from the closed check through any rollover, so only one
+			// thread starts logging or rolls the file over.
+			lock(_logDevice)
 			{
-				try
-				{
-					StartupLogging(log);
-				}
-				catch(Exception e)
+				if(_logDevice.DeviceClosed)
 				{
 					try
 					{
-						lock(Console.Error)
-						{
-							Console.Error.WriteLine(xmlLogEntry);
-						}
+						StartupLogging(log);
 					}
-					catch(Exception)
-					{}
+					catch(Exception e)
+					{
+						try
+						{
+							lock(Console.Error)
+							{
+								Console.Error.WriteLine(xmlLogEntry);
+							}
+						}
+						catch(Exception)
+						{}
 
-					// The entry is echoed to standard error before rethrowing so it is not lost
-					// when the file cannot be opened.
-					throw(e);
+						// The entry is echoed to standard error before rethrowing so it is not lost
+						// when the file cannot be opened.
+						throw(e);
+					}
 				}
-			}
-			// If properties have changed and the file name isn't the right one..roll it over
-			if(GetPropertyChanged())
-			{
-				RetrievePropertyValues(log);
-			}
-			// Midnight takes priority; the else means a single write never causes two rollovers in
-			// a row.
-			if(ShouldRolloverOnMidnight())
-			{
-				RollLogOver(log);
-			}
-			else if(ShouldRolloverOnSize())
-			{
-				RollLogOver(log);
+				// If properties have changed and the file name isn't the right one..roll it over
+				if(GetPropertyChanged())
+				{
+					RetrievePropertyValues(log);
+				}
+				// Midnight takes priority; the else means a single write never causes two rollovers in
+				// a row.
+				if(ShouldRolloverOnMidnight())
+				{
+					RollLogOver(log);
+				}
+				else if(ShouldRolloverOnSize())
+				{
+					RollLogOver(log);
+				}
 			}
 			try
 			{

@@ -261,8 +261,11 @@ namespace Diagnostics.Logging.Applet
 					return(null);
 				}
 				// The method is opened before it joins the list, so a failing open leaves the list
-				// unchanged.
-				loggingMechanism.OpenForLog(this);
+				// unchanged; a deactivated log opens it when its level is changed.
+				if (Open)
+				{
+					loggingMechanism.OpenForLog(this);
+				}
 				m_LoggingMethods.Add(loggingMechanism);
 
 				return (loggingMechanism);

@@ -36,11 +36,14 @@ namespace Diagnostics.Logging.Applet
 		{
 			get
 			{
-				// Creating the instance is not locked, so two threads racing on first use can each
-				// construct a manager.
-				if (_singleton == null)
+				// Creating the instance is locked, so two threads racing on first use share one
+				// manager.
+				lock (typeof(LogManager))
 				{
-					_singleton = new LogManager();
+					if (_singleton == null)
+					{
+						_singleton = new LogManager();
+					}
 				}
 				return _singleton;
 			}

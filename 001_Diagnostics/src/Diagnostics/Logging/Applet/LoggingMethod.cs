@@ -3,6 +3,7 @@ using System.Collections;
 using System.Threading;
 using System.Reflection;
 using System.Diagnostics;
+using System.Security;
 
 namespace Diagnostics.Logging.Applet
 {
@@ -26,7 +27,7 @@ namespace Diagnostics.Logging.Applet
 		/// <summary>INTERNAL USAGE ONLY
 		///
 		/// </summary>
-		protected static System.String[] m_LogLevel = {"Trace", "Detail", "Instrument Message", "Info", "Warning", "Error", "Critical Error"};
+		protected static System.String[] m_LogLevel = {"Trace", "Detail", "Instrument Message", "Info", "Warning", "Error", "Critical Error", "Always"};
 
 		/// <summary>
 		/// The list starts with room for ten logs and grows as logs open this method.
@@ -60,7 +61,7 @@ namespace Diagnostics.Logging.Applet
       /// </summary>
       /// <returns> true if the manager properties have changed since the log was last checked.
       /// </returns>
-      protected bool IsManagerPropertyChanged = false;
+      protected int IsManagerPropertyChanged = 0;
 
       /// <summary> Whether the logging device is shared by all logs.
       /// </summary>
@@ -75,18 +76,15 @@ namespace Diagnostics.Logging.Applet
       /// </summary>
       internal void  ManagerPropertyChanged()
       {
-         IsManagerPropertyChanged = true;
+         IsManagerPropertyChanged = 1;
       }
 
       /// <summary> Retrieves the value of IsPropertyChanged and resets it to false.
       /// </summary>
       protected bool GetPropertyChanged()
       {
-         // Reading and clearing the flag are not locked, so a change signalled between the two
-         // steps can be lost.
-         bool result = IsManagerPropertyChanged;
-         IsManagerPropertyChanged = false;
-         return result;
+         // Reading and clearing the flag is one step, so a change signalled meanwhile is kept.
+         return Interlocked.Exchange(ref IsManagerPropertyChanged, 0) == 1;
       }
 
 		/// <summary> Takes a string class name, retrieves the class, and calls its static
@@ -316,11 +314,17 @@ namespace Diagnostics.Logging.Applet
 		internal virtual void  Shutdown()
 		{
 			// After Shutdown m_Logs is null, so a later OpenForLog or CloseForLog on this instance
-			// throws NullReferenceException; m_LogWriter is also assumed non-null here.
+			// throws NullReferenceException. As in CloseForLog, queued entries are written before
+			// the stream closes; there is no writer when no log is open.
 			m_Logs.Clear();
 			m_Logs = null;
-			m_LogWriter.Cancel();
-			m_LogWriter = null;
+			if (m_LogWriter != null)
+			{
+				m_LogWriter.Cancel();
+				m_LogWriter.Join();
+				m_LogWriter.Purge();
+				m_LogWriter = null;
+			}
 			CloseLoggingStream();
 		}
 
@@ -342,11 +346,10 @@ namespace Diagnostics.Logging.Applet
 		{
 			System.String source = entry.Source;
 			System.DateTime logDate = entry.LogDate;
-			// The level must lie from 0 to 6, or the lookup throws IndexOutOfRangeException. Text
-			// inside CDATA is not escaped, so a message containing "]]>" ends the section early.
-			// Attribute values are inserted unescaped. Example output: time="2024-01-31
-			// 13:05:07.042".
-			System.String xmlLogEntry = "<LogMessage time=\"" + logDate.ToString(m_StandardDateFormat) + " " + logDate.ToString(m_TimeFormat) + "\" source=\"" + source + "\" logname=\"" + entry.Log.Name + "\" thread=\"" + entry.ThreadName + "\" severity=\"" + m_LogLevel[entry.LogLevel] + "\"><![CDATA[" + entry.LogString + "]]></LogMessage>";
+			// The level must lie from 0 to 7, or the lookup throws IndexOutOfRangeException. A
+			// "]]>" in the message is split across two CDATA sections, and attribute values are
+			// escaped. Example output: time="2024-01-31 13:05:07.042".
+			System.String xmlLogEntry = "<LogMessage time=\"" + logDate.ToString(m_StandardDateFormat) + " " + logDate.ToString(m_TimeFormat) + "\" source=\"" + SecurityElement.Escape(source) + "\" logname=\"" + SecurityElement.Escape(entry.Log.Name) + "\" thread=\"" + SecurityElement.Escape(entry.ThreadName) + "\" severity=\"" + m_LogLevel[entry.LogLevel] + "\"><![CDATA[" + entry.LogString.Replace("]]>", "]]]]><![CDATA[>") + "]]></LogMessage>";
 			WriteToDevice(entry.Log, xmlLogEntry);
 		}
 
@@ -479,9 +482,6 @@ namespace Diagnostics.Logging.Applet
          {
             try
             {
-               // Count is read outside the lock before each Wait. An entry enqueued between that
-               // check and the Wait still pulses while the thread is not yet waiting, so its
-               // wake-up can be missed until the next entry arrives.
                while (!m_Cancelled) // active loop
                {
                   // if the queue is empty and the thread wasn't cancelled
@@ -492,9 +492,9 @@ namespace Diagnostics.Logging.Applet
                      {
                         lock (m_Queue.SyncRoot)
                         {
-                           // Checking m_Cancelled under the lock keeps the thread from waiting
-                           // after Cancel has already pulsed.
-                           if (!m_Cancelled)
+                           // Checking m_Cancelled and the count under the lock keeps the thread
+                           // from waiting after Cancel or AddEntry has already pulsed.
+                           if (!m_Cancelled && m_Queue.Count == 0)
                               System.Threading.Monitor.Wait(m_Queue.SyncRoot);
                         }
                      }
