@@ -176,13 +176,29 @@ namespace Esp301Tests
         }
 
         [Fact]
-        public void CycleWithoutBothTargetsWarns()
+        public void CycleWithoutBothTargetsOrWithUnreadableCountOrDwellWarns()
         {
             RecordingDevice device = new RecordingDevice();
             CyclicMotionGroupControl cycle = Show(device, "3", "0", "");
             Ui.Click(cycle, "buttonCyclic");
             Assert.Equal("Please check the target values. Both values must be entered.", Ui.CloseMessageBox());
             Assert.Empty(device.Moves);
+
+            const string numbers = "Please check the cycle and dwell values. Both must be whole numbers.";
+            cycle = Show(device, "1-", "0", "2");
+            Ui.Click(cycle, "buttonCyclic");
+            Assert.Equal(numbers, Ui.CloseMessageBox());
+            Ui.Run(() => Ui.Find<TextBox>(cycle, "textBoxTempoTime").Text = "99999999999");
+            Ui.Run(() => Ui.Find<TextBox>(cycle, "textBoxLoop").Text = "1");
+            Ui.Click(cycle, "buttonCyclic");
+            Assert.Equal(numbers, Ui.CloseMessageBox());
+            Assert.Empty(device.Moves);
+
+            // The same button then starts a run once the values are right.
+            Ui.Run(() => Ui.Find<TextBox>(cycle, "textBoxTempoTime").Text = "0");
+            Ui.Click(cycle, "buttonCyclic");
+            Ui.WaitFor(() => device.PollingRestarted);
+            Assert.Equal(new double[] { 1, 2, 1 }, device.Moves);
         }
     }
 }

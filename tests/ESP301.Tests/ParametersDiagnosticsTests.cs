@@ -70,6 +70,15 @@ namespace Esp301Tests
             Assert.Equal("100.000000", Query("1JK?"));
             Assert.Equal("10.000000", Query("1AC?"));
             Assert.Equal("2.000000", Query("1KP?"));
+
+            // A value that is no number is marked the same way.
+            Ui.Run(() =>
+            {
+                Enter("paramJerk", "1-");
+                Ui.Find<Button>(m_applet, "btSet").PerformClick();
+                Assert.Equal("1-", Parameter("paramJerk").NewValue);
+                Assert.Equal(Color.Orange, Ui.Find<TextBox>(Parameter("paramJerk"), "textBoxNewValue").BackColor);
+            });
         }
 
         private static T DialogPart<T>(OpenFileDialog dialog, string name)

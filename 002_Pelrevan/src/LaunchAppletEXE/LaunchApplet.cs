@@ -54,7 +54,7 @@ namespace LaunchAppletEXE
             }
 
             // Any failure here is only shown to the user, so m_selectedDevices can stay null and
-            // the Discover handler then ends in its silent catch.
+            // the Discover handler then pre-ticks nothing.
             try
             {
                 m_iniConfigFile = new IniFile();
@@ -216,15 +216,15 @@ namespace LaunchAppletEXE
                 Loadlabel(VCPWrap.GetInstruments());
                 // Matching is exact on the item text, so the remembered key must equal the
                 // discovered name as returned by GetInstruments to be pre-ticked.
-                m_index_ESP301 = DiscoveredInstrumentList.Items.IndexOf(m_selectedDevices[0]);
+                m_index_ESP301 = m_selectedDevices == null ? -1 : DiscoveredInstrumentList.Items.IndexOf(m_selectedDevices[0]);
                 if (m_index_ESP301 != -1)
                 {
                     DiscoveredInstrumentList.SetItemChecked(m_index_ESP301, true);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                // Do nothing
+                MessageBox.Show(ex.Message, Resources.Title);
             }
         }
 

@@ -1012,7 +1012,8 @@ namespace Pelrevan.ESP301
         {
             string errString = String.Empty;
 
-            int result = m_ConexInterface.PA_Set(m_axisNumber, targetPosition, out errString);
+            // The target is relative to ReferencePosition, like the position shown.
+            int result = m_ConexInterface.PA_Set(m_axisNumber, targetPosition + m_referencePosition, out errString);
             ManageResult(result, errString, Resources.PA);
         }
 
@@ -1118,8 +1119,8 @@ namespace Pelrevan.ESP301
             else if (dLeftEndOfRun != double.MinValue)
             {
                 // Stored relative to ReferencePosition, like the position. A raw limit of 25.0
-                // with a reference of 10.0 is kept as 15.0. SetLeftEndOfRun sends its argument
-                // unchanged, so a value read here and written back is shifted by the reference.
+                // with a reference of 10.0 is kept as 15.0. SetLeftEndOfRun adds the reference
+                // back, so a value read here and written back is unchanged.
                 m_leftEndOfRun = dLeftEndOfRun - m_referencePosition;
             }
 
@@ -1133,7 +1134,7 @@ namespace Pelrevan.ESP301
         {
             string errString = String.Empty;
 
-            int result = m_ConexInterface.SL_Set(m_axisNumber, min, out errString);
+            int result = m_ConexInterface.SL_Set(m_axisNumber, min + m_referencePosition, out errString);
             ManageResult(result, errString, Resources.SL);
         }
 
@@ -1154,8 +1155,8 @@ namespace Pelrevan.ESP301
             }
             else if (dRightEndOfRun != double.MinValue)
             {
-                // Same relative conversion as the left end of run, with the same difference from
-                // SetRightEndOfRun.
+                // Same relative conversion as the left end of run, which SetRightEndOfRun undoes
+                // in the same way.
                 m_rightEndOfRun = dRightEndOfRun - m_referencePosition;
             }
 
@@ -1169,7 +1170,7 @@ namespace Pelrevan.ESP301
         {
             string errString = String.Empty;
 
-            int result = m_ConexInterface.SR_Set(m_axisNumber, max, out errString);
+            int result = m_ConexInterface.SR_Set(m_axisNumber, max + m_referencePosition, out errString);
             ManageResult(result, errString, Resources.SR);
         }
 
@@ -1635,7 +1636,8 @@ namespace Pelrevan.ESP301
             }
             catch (Exception)
             {
-
+                // A value that is no number is not sent and is not a success.
+                return false;
             }
 
             // Success is decided by the controller's error query, not by the write result, so an
@@ -1678,10 +1680,11 @@ namespace Pelrevan.ESP301
             }
             catch (Exception)
             {
+                // A reply that fails to parse is no value read.
+                return false;
             }
 
-            // Only the write result decides the return value. A reply that fails to parse still
-            // returns true, with an empty value.
+            // Otherwise the write result decides the return value.
             return IsQuerySuccess(queryResult);
         }
     }

@@ -159,7 +159,7 @@ namespace Pelrevan.ESP301
             {
                 string errorMessage;
                 // On failure the driver hint is shown, the applet is stopped and the error detail
-                // goes to the status list. Any exception just returns false with no message.
+                // goes to the status list, as does any exception.
                 bool success = dev.InitializeApplet(deviceKey, out errorMessage);
                 if (!success)
                 {
@@ -176,8 +176,10 @@ namespace Pelrevan.ESP301
                 }
                 return success;
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ConexLog.Error(LogSource, Resources.Communication_Initialization_Fail + ": " + ex.Message);
+                listBoxStatus.Items.Add(Resources.Communication_Initialization_Fail + ": " + ex.Message);
                 return false;
             }
         }
@@ -1242,7 +1244,7 @@ namespace Pelrevan.ESP301
                 SetEnabledJog(true);
                 SetMemorizedPositionListBox1Enable(true);
                 SetMemorizedPositionListBox2Enable(true);              
-                buttonMemorizeCurrentPosition.Enabled = true;
+                SetButtonMemorizeCurrentPositionEnable(true);
             }
             else
             {
@@ -1250,7 +1252,7 @@ namespace Pelrevan.ESP301
                 SetButtonAction_JoggingEnable(false);
                 SetMemorizedPositionListBox1Enable(false);
                 SetMemorizedPositionListBox2Enable(false);
-                buttonMemorizeCurrentPosition.Enabled = false;
+                SetButtonMemorizeCurrentPositionEnable(false);
             }
         }
 
@@ -1306,6 +1308,20 @@ namespace Pelrevan.ESP301
             else
             {
                 memorizePositionListBox2.Enabled = bEnabled;
+            }
+        }
+
+        private delegate void SetButtonMemorizeCurrentPositionCallback(bool bEnabled);
+        private void SetButtonMemorizeCurrentPositionEnable(bool bEnabled)
+        {
+            if (buttonMemorizeCurrentPosition.InvokeRequired)
+            {
+                SetButtonMemorizeCurrentPositionCallback d = new SetButtonMemorizeCurrentPositionCallback(SetButtonMemorizeCurrentPositionEnable);
+                this.Invoke(d, new object[] { bEnabled });
+            }
+            else
+            {
+                buttonMemorizeCurrentPosition.Enabled = bEnabled;
             }
         }
 

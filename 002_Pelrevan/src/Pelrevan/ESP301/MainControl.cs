@@ -470,8 +470,7 @@ namespace Pelrevan.ESP301
             try
             {
                 // Polling is stopped while the command is sent and started again after it. If a
-                // call throws, the empty catch skips the remaining calls, StartPolling included,
-                // and nothing is reported.
+                // call throws, the catch reports it and starts polling again.
                 m_Device.StopPolling();
                 // The button shows the mode it will switch to, not the current one.
                 // Device_FrontPanelStateChanged labels it Local while the device is remote, so a
@@ -486,9 +485,9 @@ namespace Pelrevan.ESP301
                 }
                 m_Device.StartPolling();
             }
-            catch
+            catch (Exception ex)
             {
-
+                ReportExceptionAndStartPolling(MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -534,7 +533,7 @@ namespace Pelrevan.ESP301
             }
             catch (Exception ex)
             {
-                this.m_formInterface.ConexLog.Error(this.m_formInterface.LogSource, "Exception occured in button Initialize. Message = " + ex.Message);
+                ReportExceptionAndStartPolling(MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -581,9 +580,9 @@ namespace Pelrevan.ESP301
 
                 m_Device.StartPolling();
             }
-            catch
+            catch (Exception ex)
             {
-
+                ReportExceptionAndStartPolling(MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -622,9 +621,9 @@ namespace Pelrevan.ESP301
                 this.m_Device.HomeSearch();
                 m_Device.StartPolling();
             }
-            catch
+            catch (Exception ex)
             {
-
+                ReportExceptionAndStartPolling(MethodBase.GetCurrentMethod().Name, ex);
             }
         }
 
@@ -646,16 +645,28 @@ namespace Pelrevan.ESP301
                 this.groupBoxCMotion.StopCycle();
                 this.m_Device.StartPolling();
             }
-            catch
+            catch (Exception ex)
             {
-
+                ReportExceptionAndStartPolling(MethodBase.GetCurrentMethod().Name, ex);
             }
+        }
+
+        /// <summary>
+        /// Shows and logs an exception from a command and starts polling again, which the command
+        /// had stopped.
+        /// </summary>
+        private void ReportExceptionAndStartPolling(string method, Exception ex)
+        {
+            string message = string.Format("Exception occured in {0}: {1}", method, ex.Message);
+            this.m_formInterface.InsertTextInStatusListBox(message);
+            this.m_formInterface.ConexLog.Error(this.m_formInterface.LogSource, message);
+            this.m_Device.StartPolling();
         }
 
         private void SetValues()
         {
             // A single try covers all three values. If one entry fails to parse or a device call
-            // throws, the values after it are not sent and nothing is reported.
+            // throws, the values after it are not sent and the error is shown.
             try
             {
                 // Each value is sent only when its entry is non-blank and its trimmed text differs
@@ -700,9 +711,9 @@ namespace Pelrevan.ESP301
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                this.m_formInterface.InsertTextInStatusListBox(string.Format("Exception occured in {0}: {1}", MethodBase.GetCurrentMethod().Name, ex.Message));
             }
         }
 

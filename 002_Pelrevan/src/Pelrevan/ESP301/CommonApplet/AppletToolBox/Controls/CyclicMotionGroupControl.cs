@@ -21,9 +21,9 @@ namespace Pelrevan.ESP301.CommonApplet.AppletToolBox.Controls
         #region Member variables
 
         /// <summary>
-        /// Set when a run starts and cleared by StopCycle or at the end of the run. The worker
-        /// reads it before each move, so a stop takes effect only after the current move and its
-        /// dwell finish.
+        /// Set when the cycle button starts a run and cleared by StopCycle, when the run cannot
+        /// start, or at the end of the run. The worker reads it before each move, so a stop takes
+        /// effect only after the current move and its dwell finish.
         /// </summary>
         private Boolean m_startCycle;
 
@@ -177,23 +177,32 @@ namespace Pelrevan.ESP301.CommonApplet.AppletToolBox.Controls
         {
             if (String.IsNullOrEmpty(targetMotionControl1.Target) || String.IsNullOrEmpty(targetMotionControl2.Target))
             {
+                m_startCycle = false;
                 MessageBox.Show("Please check the target values. Both values must be entered.","Warning",MessageBoxButtons.OK,MessageBoxIcon.Warning);
                 return;
             }
 
-            m_startCycle = true;
             Boolean bError = true;
             // The cycle button is only enabled while this box has text (see
             // CalculateCyclicEnabled). A count of 0 or less makes only the first move to target 1.
-            int loop = Convert.ToInt32(textBoxLoop.Text.Trim(), CultureInfo.CurrentCulture.NumberFormat);
+            int loop;
             int tempoTimeValue = 0;
+            int dwell;
+            // The key filter lets '-' in anywhere, so either box can hold text that is no number.
+            if (!Int32.TryParse(textBoxLoop.Text.Trim(), NumberStyles.Integer, CultureInfo.CurrentCulture.NumberFormat, out loop) ||
+                !Int32.TryParse(textBoxTempoTime.Text, NumberStyles.Integer, CultureInfo.CurrentCulture.NumberFormat, out dwell))
+            {
+                m_startCycle = false;
+                MessageBox.Show("Please check the cycle and dwell values. Both must be whole numbers.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
 
             // The dwell is never shorter than the polling interval. With an interval of 200 ms, a
             // Dwell of 50 gives 200 and a Dwell of 500 gives 500.
             tempoTimeValue = m_device.PollingInterval;
-            if (tempoTimeValue < Convert.ToInt32(textBoxTempoTime.Text, CultureInfo.CurrentCulture.NumberFormat))
+            if (tempoTimeValue < dwell)
             {
-                tempoTimeValue = Convert.ToInt32(textBoxTempoTime.Text, CultureInfo.CurrentCulture.NumberFormat);
+                tempoTimeValue = dwell;
             }
 
 
@@ -203,7 +212,7 @@ namespace Pelrevan.ESP301.CommonApplet.AppletToolBox.Controls
             m_device.StopPolling();
             // The stop icon shows while running, and clicking the same button then calls
             // StopCycle.
-            buttonCyclic.Image = global::ESP301.StandAlone.Properties.Resources.CycleStop;
+            SetButtonCycleImage(global::ESP301.StandAlone.Properties.Resources.CycleStop);
             m_device.ExecuteGetErrorCommand();
 
             //It starts with the first target position
@@ -248,7 +257,7 @@ namespace Pelrevan.ESP301.CommonApplet.AppletToolBox.Controls
             }
             // Cleared on every exit from the loop, so the next click starts a new run.
             m_startCycle = false;
-            buttonCyclic.Image = global::ESP301.StandAlone.Properties.Resources.Cycle;
+            SetButtonCycleImage(global::ESP301.StandAlone.Properties.Resources.Cycle);
             m_device.StartPolling();
         }
 
@@ -272,6 +281,9 @@ namespace Pelrevan.ESP301.CommonApplet.AppletToolBox.Controls
         {
             if (!m_startCycle)
             {
+                // Set here, before the thread starts, so a second quick click stops the run
+                // instead of starting another.
+                m_startCycle = true;
                 StartThread(targetMotionControl1.Target.Trim());
             }
             else
@@ -382,6 +394,21 @@ namespace Pelrevan.ESP301.CommonApplet.AppletToolBox.Controls
             else
             {
                 this.buttonCyclic.Enabled = bEnabled;
+            }
+        }
+
+        private delegate void SetButtonCycleImageCallback(Image image);
+
+        private void SetButtonCycleImage(Image image)
+        {
+            if (this.buttonCyclic.InvokeRequired)
+            {
+                SetButtonCycleImageCallback d = new SetButtonCycleImageCallback(SetButtonCycleImage);
+                this.Invoke(d, new object[] { image });
+            }
+            else
+            {
+                this.buttonCyclic.Image = image;
             }
         }
 
