@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading;
@@ -123,24 +122,14 @@ namespace Esp301Tests
 
         public CommandFormatTests()
         {
-            ControllerFixture.RemoveLink(Port);
-            m_socat = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + Port + ",rawer STDIO")
-            {
-                UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true,
-            });
-            for (int i = 0; i < 100 && !File.Exists(Port); i++)
-            {
-                Thread.Sleep(50);
-            }
+            m_socat = ControllerFixture.StartLinked(Port, "STDIO", true);
             Assert.Equal(0, m_esp.OpenInstrument(Port, 921600));
         }
 
         public void Dispose()
         {
             m_esp.CloseInstrument();
-            m_socat.Kill();
-            m_socat.WaitForExit();
-            ControllerFixture.RemoveLink(Port);
+            ControllerFixture.StopLinked(m_socat, Port);
         }
 
         /// <summary>Reads the next command up to and without its terminator.</summary>

@@ -40,23 +40,38 @@ namespace Esp301Tests
             File.Delete(port);
         }
 
-        public ControllerFixture()
+        /// <summary>Starts socat with a pty linked at port and the given other end, once the link is there.</summary>
+        public static Process StartLinked(string port, string otherEnd, bool redirect = false)
         {
-            RemoveLink(Port);
-            string controller = Path.Combine(RepositoryRoot, "out", "Controller", "Controller.exe");
-            m_socat = Process.Start(new ProcessStartInfo("socat",
-                "PTY,link=" + Port + ",rawer EXEC:\"mono " + controller + "\"") { UseShellExecute = false });
-            for (int i = 0; i < 100 && !File.Exists(Port); i++)
+            RemoveLink(port);
+            Process socat = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + port + ",rawer " + otherEnd)
+            {
+                UseShellExecute = false, RedirectStandardInput = redirect, RedirectStandardOutput = redirect,
+            });
+            for (int i = 0; i < 100 && !File.Exists(port); i++)
             {
                 Thread.Sleep(50);
             }
+            return socat;
+        }
+
+        /// <summary>Stops a socat started by StartLinked and removes its link.</summary>
+        public static void StopLinked(Process socat, string port)
+        {
+            socat.Kill();
+            socat.WaitForExit();
+            RemoveLink(port);
+        }
+
+        public ControllerFixture()
+        {
+            string controller = Path.Combine(RepositoryRoot, "out", "Controller", "Controller.exe");
+            m_socat = StartLinked(Port, "EXEC:\"mono " + controller + "\"");
         }
 
         public void Dispose()
         {
-            m_socat.Kill();
-            m_socat.WaitForExit();
-            RemoveLink(Port);
+            StopLinked(m_socat, Port);
         }
     }
 }

@@ -94,8 +94,7 @@ namespace Esp301Tests
             const string port = "/dev/ttyUSB6";
             string script = Path.Combine(Path.GetTempPath(), "other-device.pl");
             File.WriteAllText(script, "$/ = \"\\r\"; $| = 1; while (<STDIN>) { print \"OTHER Version 2.0\\r\\n\"; }\n");
-            ControllerFixture.RemoveLink(port);
-            Process device = Process.Start(new ProcessStartInfo("socat", "PTY,link=" + port + ",rawer EXEC:\"perl " + script + "\"") { UseShellExecute = false });
+            Process device = ControllerFixture.StartLinked(port, "EXEC:\"perl " + script + "\"");
             Ui.WaitFor(() => File.Exists(port));
             Ui.ResetConfiguration();
             ESP301Applet applet = null;
@@ -113,8 +112,7 @@ namespace Esp301Tests
                 Assert.Equal("Initialization failed", Ui.Find<Label>(applet, "labelStatusBar").Text);
             });
             Ui.Close(applet);
-            device.Kill();
-            ControllerFixture.RemoveLink(port);
+            ControllerFixture.StopLinked(device, port);
         }
     }
 }
