@@ -250,7 +250,7 @@ namespace CommandInterfaceESP301
 			m_getResourceCmdStr = m_resManager.GetString("Info_start_CMD");
 			m_getResourceResponseStr = m_resManager.GetString("Info_end_CMD");
 
-			// Instantiate CMV interface
+			// Instantiate VCP interface
 			m_COM = new VCPWrap();
 
 		}
@@ -268,7 +268,7 @@ namespace CommandInterfaceESP301
 			m_getResourceCmdStr = m_resManager.GetString("Info_start_CMD");
 			m_getResourceResponseStr = m_resManager.GetString("Info_end_CMD");
 
-			// Instantiate CMV interface
+			// Instantiate VCP interface
 			m_COM = new VCPWrap();
 
 		}
@@ -983,8 +983,8 @@ namespace CommandInterfaceESP301
 				{
 					// NumberStyles.Any with the invariant culture parses " 3" and "+3" alike. Text
 					// that is not a number throws out of this method.
-					bitNumber = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
-					bitLevel = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
+					bitNumber = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+					bitLevel = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
 
 				}
 				else
@@ -1131,8 +1131,8 @@ namespace CommandInterfaceESP301
 				string[] responses = response.Split(',');
 				if (responses.Length == 2)
 				{
-					bitNumber = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
-					bitLevel = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
+					bitNumber = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+					bitLevel = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
 
 				}
 				else
@@ -1352,8 +1352,8 @@ namespace CommandInterfaceESP301
 				string[] responses = response.Split(',');
 				if (responses.Length == 2)
 				{
-					bitNumberNeg = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
-					bitNumberPos = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
+					bitNumberNeg = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+					bitNumberPos = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
 
 				}
 				else
@@ -2143,8 +2143,8 @@ namespace CommandInterfaceESP301
 				string[] responses = response.Split(',');
 				if (responses.Length == 2)
 				{
-					programNumber = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
-					number = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
+					programNumber = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+					number = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
 
 				}
 				else
@@ -2671,9 +2671,9 @@ namespace CommandInterfaceESP301
 				// sweep angle.
 				if (responses.Length == 3)
 				{
-					firstCoordinate = double.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
-					secondCoordinate = double.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
-					arcSweepAngle = double.Parse(responses[2].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
+					firstCoordinate = double.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+					secondCoordinate = double.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+					arcSweepAngle = double.Parse(responses[2].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
 
 				}
 				else
@@ -5316,8 +5316,8 @@ namespace CommandInterfaceESP301
 				string[] responses = response.Split(',');
 				if (responses.Length == 2)
 				{
-					delay = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
-					reductionPercentage = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
+					delay = int.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+					reductionPercentage = int.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
 
 				}
 				else
@@ -5929,8 +5929,8 @@ namespace CommandInterfaceESP301
 				string[] responses = response.Split(',');
 				if (responses.Length == 2)
 				{
-					coefficient1 = double.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
-					coefficient2 = double.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat); ;
+					coefficient1 = double.Parse(responses[0].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
+					coefficient2 = double.Parse(responses[1].Trim(), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture.NumberFormat);
 
 				}
 				else

@@ -364,7 +364,7 @@ namespace Diagnostics.Logging.Applet
 		{
 			if(_logDevice != null && !_logDevice.Disposed) _logDevice.CloseLog();
 			twentyFourHourTimer.Dispose();
-		} /* end of Destrctor ~FileLoggingMethod() */
+		} /* end of Destructor ~FileLoggingMethod() */
 
 		/// <summary>
 		/// Gets the current output file.

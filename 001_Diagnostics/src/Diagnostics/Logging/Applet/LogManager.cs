@@ -215,14 +215,14 @@ namespace Diagnostics.Logging.Applet
 			// Per-log properties are stored under the key "logName.name", for example
 			// "MonitorLog.loggingLevel". The global value is returned only when allowNonSpecific
 			// is true.
-			System.String value_Renamed = _baseProperties[log.Name + "." + name];
-			if (value_Renamed == null)
+			System.String value = _baseProperties[log.Name + "." + name];
+			if (value == null)
 			{
 				if (!allowNonSpecific)
 					return null;
-				value_Renamed = _baseProperties[name];
+				value = _baseProperties[name];
 			}
-			return value_Renamed;
+			return value;
 		}
 
 		/// <summary> 
@@ -231,12 +231,12 @@ namespace Diagnostics.Logging.Applet
 		/// </summary>
 		/// <param name="name">The name of the BaseProperty
 		/// </param>
-		/// <param name="properyValue">The value of the base property to set
+		/// <param name="propertyValue">The value of the base property to set
 		///
 		/// </param>
-		public virtual void  SetBaseProperty(System.String name, System.String properyValue)
+		public virtual void  SetBaseProperty(System.String name, System.String propertyValue)
 		{
-			_baseProperties[name] = properyValue;
+			_baseProperties[name] = propertyValue;
 			// Every registered log is told of the change, because any log without its own override
 			// inherits the global value.
 			for (int index = 0; index < m_Logs.Count; index++)

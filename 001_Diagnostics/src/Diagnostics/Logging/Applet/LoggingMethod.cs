@@ -99,28 +99,28 @@ namespace Diagnostics.Logging.Applet
 		{
 			// Type.GetType resolves an unqualified name only in the calling assembly or mscorlib,
 			// so a method in another assembly needs an assembly-qualified name.
-			System.Type clazz = System.Type.GetType(methodName);
+			System.Type type = System.Type.GetType(methodName);
 
-		   if (clazz == null)
+		   if (type == null)
          {
             throw new System.ArgumentException("Could not locate a class named " + methodName);
          }
 
-         if (!(typeof(LoggingMethod)).IsAssignableFrom(clazz))
+         if (!(typeof(LoggingMethod)).IsAssignableFrom(type))
          {
             throw new System.ArgumentException("Logging method Class " + methodName + " is not a legal subclass of LoggingMethod!");
          }
 
 		   // The empty type array selects the overload with no parameters, and GetMethod finds
 		   // only public methods.
-		   MethodInfo getInstanceMethod = clazz.GetMethod("GetInstance", new System.Type[] {});
+		   MethodInfo getInstanceMethod = type.GetMethod("GetInstance", new System.Type[] {});
          if (getInstanceMethod == null)
          {
             throw new System.ArgumentException("Logging mechanism must have a public class called GetInstance that takes 0 arguments");
          }
          // For a static method the target argument is ignored, and an exception thrown inside
          // GetInstance arrives wrapped in a TargetInvocationException.
-         return (LoggingMethod) getInstanceMethod.Invoke(clazz, new object[0]);
+         return (LoggingMethod) getInstanceMethod.Invoke(type, new object[0]);
 	   }
 
 		/// <summary> Logs the string to the LogWriter queue, if this logging method is open for log.
