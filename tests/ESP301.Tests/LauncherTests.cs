@@ -53,7 +53,7 @@ namespace Esp301Tests
             Ui.Run(() => List(launcher).SetItemChecked(List(launcher).Items.IndexOf(ControllerFixture.Port), true));
             Ui.Click(launcher, "buttonlaunch");
 
-            ESP301Applet applet = Ui.Field<ESP301Applet>(launcher, "m_cs");
+            ESP301Applet applet = Ui.Field<ESP301Applet>(launcher, "m_applet");
             Assert.Contains(ControllerFixture.Port, File.ReadAllText(IniFile));
             Ui.Run(() =>
             {

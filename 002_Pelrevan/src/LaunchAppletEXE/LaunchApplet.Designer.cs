@@ -87,7 +87,7 @@ namespace LaunchAppletEXE
             this.Name = "LaunchApplet";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ESP301 selection";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.cs_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.applet_FormClosing);
             this.ResumeLayout(false);
             this.PerformLayout();
 

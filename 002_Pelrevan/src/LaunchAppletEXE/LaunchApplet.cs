@@ -20,7 +20,7 @@ namespace LaunchAppletEXE
         const int NB_CONNECTED_DEVICES = 50;
 
         private VCPWrap m_VCPCom;
-        private ESP301Applet m_cs;
+        private ESP301Applet m_applet;
         private string[] m_paramName;       //to pass to ESP301Applet
         private string[] m_paramValue;      //to pass to ESP301Applet
         private string[] m_selectedDevices;
@@ -33,7 +33,7 @@ namespace LaunchAppletEXE
         private string m_configurationINIFullPath = string.Empty;
         private const string INI_FILE_NAME = "Pelrevan.ESP301.Configuration.ini";
         private const string SECTION_NAME = "ESP301 Applet";
-        private const string KEY1 = "InstrumentKey";  
+        private const string INSTRUMENT_KEY = "InstrumentKey";  
 
         //************************** constructor ****************************
         /// <summary>
@@ -70,7 +70,7 @@ namespace LaunchAppletEXE
                 m_selectedDevices = new string[NB_DEVICES];             
                 // Only the first remembered instrument is kept; it is matched later against
                 // discovered names to pre-tick one entry.
-                m_selectedDevices[0] = m_iniConfigFile.GetKeyValue(SECTION_NAME, KEY1);                
+                m_selectedDevices[0] = m_iniConfigFile.GetKeyValue(SECTION_NAME, INSTRUMENT_KEY);                
             }
             catch(Exception e)
             {
@@ -156,29 +156,29 @@ namespace LaunchAppletEXE
                     }
                     else if (SelectedDeviceCount == 1)
                     {
-                        m_cs = new ESP301Applet();
-                        if (m_cs != null)
+                        m_applet = new ESP301Applet();
+                        if (m_applet != null)
                         {
                             // Subscribing before Show ensures this hidden launcher is disposed
                             // when the applet closes, ending the process with it.
-                            m_cs.FormClosing += this.cs_FormClosing;
+                            m_applet.FormClosing += this.applet_FormClosing;
 
-                            m_paramName[0] = KEY1;
+                            m_paramName[0] = INSTRUMENT_KEY;
                             m_paramValue[0] = SelectedDevice[0];
                             // The key is set in memory here and again in SaveNewConfiguration,
                             // which also writes the file; the chosen instrument becomes the
                             // default for the next start.
-                            m_iniConfigFile.AddSection(SECTION_NAME).AddKey(KEY1).Value = m_paramValue[0];  
+                            m_iniConfigFile.AddSection(SECTION_NAME).AddKey(INSTRUMENT_KEY).Value = m_paramValue[0];  
                                                       
                             m_paramName[1] = "Caption";
                             // The applet receives the instrument name both as its key and as its
                             // window caption.
                             m_paramValue[1] = m_paramValue[0];
-                            SaveNewConfiguration(SECTION_NAME, KEY1, m_paramValue[0]);
+                            SaveNewConfiguration(SECTION_NAME, INSTRUMENT_KEY, m_paramValue[0]);
 
                             // Parameters must be passed before the applet is shown.
-                            m_cs.StartApplet(m_paramName, m_paramValue);
-                            m_cs.Show();
+                            m_applet.StartApplet(m_paramName, m_paramValue);
+                            m_applet.Show();
 
                             // The launcher is hidden rather than closed so the application keeps
                             // running while the applet is open.
@@ -231,7 +231,7 @@ namespace LaunchAppletEXE
         /// <summary>
         ///  Event function describing what to do when the applet form is closing
         /// </summary>
-        private void cs_FormClosing(object sender, FormClosingEventArgs e)
+        private void applet_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Reached both from the applet's closing and from this form's own closing, as the
             // designer wires the same handler; errors during disposal are swallowed so closing

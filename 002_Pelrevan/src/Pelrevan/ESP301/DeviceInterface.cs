@@ -40,7 +40,7 @@ namespace Pelrevan.ESP301
         /// <summary>
         ///     Parameter set if communication is stopped
         /// </summary>
-        public bool m_CommunicationIsStopped; //Accessed in ESP301ControlApplet.cs
+        public bool m_CommunicationIsStopped;
 
         /// <summary>
         /// Number of axis controlled by this interface
@@ -142,7 +142,7 @@ namespace Pelrevan.ESP301
         ///     List of axis progress in motion
         /// </summary>
         #region enum
-        public enum m_progressCode
+        public enum ProgressCode
         {
             queryState = 1,
             queryPosition = 2,
@@ -1232,23 +1232,23 @@ namespace Pelrevan.ESP301
                 if (m_axisState == 1)
                 {
                     string stageID;
-                    int[,] doEnabler;
+                    int[,] statusBits;
 
                     // Chek if current axis in motion
-                    result = m_ConexInterface.TS(out stageID, out doEnabler, out strErrorMessage);
+                    result = m_ConexInterface.TS(out stageID, out statusBits, out strErrorMessage);
 
                     if (!IsQuerySuccess(result))
                     {
                         m_formInterface.InsertTextInStatusListBox(MethodBase.GetCurrentMethod().Name + " " + Resources.Error_InCommandExecution + strErrorMessage);
                         m_formInterface.ConexLog.Error(m_formInterface.LogSource, MethodBase.GetCurrentMethod().Name + " " + Resources.Error_InCommandExecution + strErrorMessage);
                     }
-                    else if (doEnabler.GetLength(0) > 0 && doEnabler.GetLength(1) > m_axisNumber - 1)
+                    else if (statusBits.GetLength(0) > 0 && statusBits.GetLength(1) > m_axisNumber - 1)
                     {
                         // The TS reply is read as a table whose first row holds one motion flag
                         // per axis; the axis number is 1-based, so axis N reads column N-1. The
                         // bounds check leaves the previous motion flag in place when the table is
                         // empty or has too few columns.
-                        m_axisInMotion = doEnabler[0, m_axisNumber - 1];
+                        m_axisInMotion = statusBits[0, m_axisNumber - 1];
                     }
                 }
                 else

@@ -139,9 +139,9 @@ namespace Pelrevan.ESP301
             //Memorized positions
             memorizePositionListBox1.MemorizedPositionManager = m_memorizedPositionManager1;
             memorizePositionListBox2.MemorizedPositionManager = m_memorizedPositionManager1;
-            m_memorizedPositionManager1.Changed += new Pelrevan.ESP301.AppletToolBox.MemorizedPositionManager.Handler3(memorizedPositionManager1_Changed);
-            m_memorizedPositionManager2.Changed += new Pelrevan.ESP301.AppletToolBox.MemorizedPositionManager.Handler3(memorizedPositionManager2_Changed);
-            m_memorizedPositionManager3.Changed += new Pelrevan.ESP301.AppletToolBox.MemorizedPositionManager.Handler3(memorizedPositionManager3_Changed);
+            m_memorizedPositionManager1.Changed += new Pelrevan.ESP301.AppletToolBox.MemorizedPositionManager.ChangedHandler(memorizedPositionManager1_Changed);
+            m_memorizedPositionManager2.Changed += new Pelrevan.ESP301.AppletToolBox.MemorizedPositionManager.ChangedHandler(memorizedPositionManager2_Changed);
+            m_memorizedPositionManager3.Changed += new Pelrevan.ESP301.AppletToolBox.MemorizedPositionManager.ChangedHandler(memorizedPositionManager3_Changed);
             m_memorizedPositionManager1.ConfigurationString = m_configManager.Config.MemorizedPositionRollingBuffer1.Positions;
             m_memorizedPositionManager2.ConfigurationString = m_configManager.Config.MemorizedPositionRollingBuffer2.Positions;
             m_memorizedPositionManager3.ConfigurationString = m_configManager.Config.MemorizedPositionRollingBuffer3.Positions;
@@ -187,15 +187,15 @@ namespace Pelrevan.ESP301
         /// <summary>
         /// Shows or hides the device tabs.
         /// </summary>
-        /// <param name="isX"></param>
-        public void UpdateTabVisible(bool isX)
+        /// <param name="visible"></param>
+        public void UpdateTabVisible(bool visible)
         {
             // If tabs are present, Main goes to index 1, Jog to 2 and Diagnostics to 3. Each is
             // inserted only when missing, so repeated calls do not duplicate tabs. The Parameters
             // page is not touched here.
             int tabIndex = 1;
 
-            if (!isX)
+            if (!visible)
             {
                 if (tabControl.TabPages.Contains(tabPageMainX))
                 {
@@ -211,7 +211,7 @@ namespace Pelrevan.ESP301
                 tabIndex++;
             }
 
-            if (!isX)
+            if (!visible)
             {
                 if (tabControl.TabPages.Contains(tabPageJog))
                 {

@@ -14,7 +14,7 @@ namespace Pelrevan.ESP301.AppletToolBox
     /// </summary>
     public class MemorizedPositionManager
     {
-        public delegate void Handler3();
+        public delegate void ChangedHandler();
 
         /// <summary>One saved position.</summary>
         public class MemorizePosition
@@ -36,7 +36,7 @@ namespace Pelrevan.ESP301.AppletToolBox
         private int m_maxMemorizePosition = 1;
 
         /// <summary>Raised when a position is added.</summary>
-        public event Handler3 Changed;
+        public event ChangedHandler Changed;
 
         /// <param name="nbAxes">Number of axis values in each position.</param>
         public MemorizedPositionManager(int nbAxes)

@@ -267,11 +267,11 @@ namespace Pelrevan.ESP301.CommonApplet.AppletToolBox.Controls
         /// </summary>
         private void StartThread(string targetValue)
         {
-            ThreadInfo pass_in_data = new ThreadInfo();
-            pass_in_data.m_targetValue = targetValue;
-            pass_in_data.m_threadForCycle = new System.Threading.Thread(StartCycle);
-            pass_in_data.m_threadForCycle.IsBackground = true;
-            pass_in_data.m_threadForCycle.Start(pass_in_data.m_targetValue);
+            ThreadInfo threadInfo = new ThreadInfo();
+            threadInfo.m_targetValue = targetValue;
+            threadInfo.m_threadForCycle = new System.Threading.Thread(StartCycle);
+            threadInfo.m_threadForCycle.IsBackground = true;
+            threadInfo.m_threadForCycle.Start(threadInfo.m_targetValue);
         }
 
         /// <summary>
