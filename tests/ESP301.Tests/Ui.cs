@@ -49,7 +49,7 @@ namespace Esp301Tests
         /// <summary>Puts the shipped settings files back in the program's Config folder.</summary>
         public static void ResetConfiguration()
         {
-            string shipped = Path.Combine(ControllerFixture.RepositoryRoot, "002_Pelrevan", "Config");
+            string shipped = Path.Combine(ControllerFixture.RepositoryRoot, "Pelrevan", "Config");
             Directory.CreateDirectory(Path.Combine(Root, "Config"));
             foreach (string file in Directory.GetFiles(shipped))
             {
