@@ -107,12 +107,15 @@ namespace Esp301Tests
         {
             Form box = null;
             WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
-            return Run(() =>
+            string text = Run(() =>
             {
-                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+                string shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
                 box.Close();
-                return text;
+                return shown;
             });
+            // A box shown by another thread closes on that thread, so the next call must not find it again.
+            WaitFor(() => !Application.OpenForms.Cast<Form>().Contains(box));
+            return text;
         }
 
         /// <summary>Opens the applet on a controller port the way the launcher does.</summary>
