@@ -280,15 +280,10 @@ namespace Diagnostics.Logging.Applet
 				if (m_Logs.Contains(log))
 				{
 					m_Logs.Remove(log);
-					// The last log to close stops the writer. The order matters: Cancel ends the
-					// loop, Join waits for any write in progress, and Purge then flushes what is
-					// left before the stream closes.
+					// The last log to close stops the writer.
 					if (m_Logs.Count <= 0)
 					{
-						m_LogWriter.Cancel();
-                  m_LogWriter.Join();
-						m_LogWriter.Purge();
-						m_LogWriter = null;
+						StopLogWriter();
 						// The closing notice is written after the purge, so it follows all queued
 						// entries and comes before the stream is closed.
 						NotifyLogClosed(log);
@@ -320,12 +315,21 @@ namespace Diagnostics.Logging.Applet
 			m_Logs = null;
 			if (m_LogWriter != null)
 			{
-				m_LogWriter.Cancel();
-				m_LogWriter.Join();
-				m_LogWriter.Purge();
-				m_LogWriter = null;
+				StopLogWriter();
 			}
 			CloseLoggingStream();
+		}
+
+		/// <summary> Stops the writer thread and writes what is still queued. The order matters:
+		/// Cancel ends the loop, Join waits for any write in progress, and Purge then flushes what
+		/// is left before the stream closes.
+		/// </summary>
+		private void  StopLogWriter()
+		{
+			m_LogWriter.Cancel();
+			m_LogWriter.Join();
+			m_LogWriter.Purge();
+			m_LogWriter = null;
 		}
 
 		/// <summary>
