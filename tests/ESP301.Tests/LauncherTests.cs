@@ -98,12 +98,7 @@ namespace Esp301Tests
             Ui.WaitFor(() => File.Exists(port));
             Ui.ResetConfiguration();
             ESP301Applet applet = null;
-            Ui.Post(() =>
-            {
-                applet = new ESP301Applet();
-                applet.StartApplet(new[] { "InstrumentKey", "Caption" }, new[] { port, port });
-                applet.Show();
-            });
+            Ui.Post(() => applet = Ui.ShowApplet(port));
             Assert.StartsWith("Please install USB driver", Ui.CloseMessageBox());
             Ui.WaitFor(() => applet != null && applet.Visible);
             Ui.Run(() =>

@@ -121,13 +121,16 @@ namespace Esp301Tests
         /// <summary>Opens the applet on a controller port the way the launcher does.</summary>
         public static ESP301Applet OpenApplet(string port)
         {
-            return Run(() =>
-            {
-                ESP301Applet applet = new ESP301Applet();
-                applet.StartApplet(new[] { "InstrumentKey", "Caption" }, new[] { port, port });
-                applet.Show();
-                return applet;
-            });
+            return Run(() => ShowApplet(port));
+        }
+
+        /// <summary>Opens the applet as OpenApplet does; call it on the window thread.</summary>
+        public static ESP301Applet ShowApplet(string port)
+        {
+            ESP301Applet applet = new ESP301Applet();
+            applet.StartApplet(new[] { "InstrumentKey", "Caption" }, new[] { port, port });
+            applet.Show();
+            return applet;
         }
 
         public static void Close(Form form)
